@@ -1,0 +1,23 @@
+using System;
+using Boo.Lang;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class CloudScript : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Moves 0.01 units left per physics step. Nothing wraps or resets the position.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		float x = ((Component)this).transform.position.x - 0.01f;
+		Vector3 vector = ((Component)this).transform.position;
+		vector.x = x;
+		((Component)this).transform.position = vector;
+	}
+}

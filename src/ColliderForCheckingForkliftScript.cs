@@ -1,0 +1,31 @@
+using System;
+using Boo.Lang;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class ColliderForCheckingForkliftScript : MonoBehaviour
+{
+	public	float		InitialYPosForLift;
+	public	float		InitialYPosForThis;
+	public	GameObject	Lift;
+
+	public virtual void Start()
+	{
+		InitialYPosForLift = Lift.transform.position.y;
+		InitialYPosForThis = ((Component)this).transform.position.y;
+	}
+
+	/// <summary>
+	/// Keeps a fixed vertical offset to the lift. For example, if the lift rises from 1 to 3, this
+	/// object moves from 4 to 6. X is untouched.
+	/// </summary>
+	public virtual void Update()
+	{
+		float num = Lift.transform.position.y - InitialYPosForLift;
+		float num2 = InitialYPosForThis + num;
+		Vector3 vector = ((Component)this).transform.position;
+		vector.y = num2;
+		((Component)this).transform.position = vector;
+	}
+}

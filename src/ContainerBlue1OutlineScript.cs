@@ -1,0 +1,116 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Target outline. It turns green while every listed collider of the item is inside this trigger.
+/// It acts only when LevelNumber is 5, in any world.
+/// </summary>
+[Serializable]
+public class ContainerBlue1OutlineScript : MonoBehaviour
+{
+	public	LapTimeManagerScript	LapTimeManager;
+	public	BaseItemScript			CorrespondingItemScript;
+	public	Sprite					SpriteGreen;
+	public	Sprite					SpriteOriginal;
+	private	SpriteRenderer			SpriteRendererForItem;
+
+	public virtual void Awake()
+	{
+		// Needs a scene object named "LapTimeManager".
+		LapTimeManager = (LapTimeManagerScript)GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
+		SpriteRendererForItem = (SpriteRenderer)((Component)this).GetComponent(typeof(SpriteRenderer));
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Stay sets the flag again every physics step. ListOfTriggerBooleans must line up index by
+	/// index with ListOfColliders.
+	/// </summary>
+	public virtual void OnTriggerStay2D(Collider2D other)
+	{
+		int num = LapTimeManager.LevelNumber;
+		if (num == 5)
+		{
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(CorrespondingItemScript.ListOfColliders);
+			while (enumerator.MoveNext())
+			{
+				object objectValue2 = enumerator.Current;
+				if (!(objectValue2 is GameObject))
+				{
+					objectValue2 = RuntimeServices.Coerce(objectValue2, typeof(GameObject));
+				}
+				GameObject val = (GameObject)objectValue2;
+				// Matches by GameObject, so a child collider counts only if that child is listed
+				// itself.
+				if ((UnityEngine.Object)((Component)other).gameObject == (UnityEngine.Object)val)
+				{
+					// IndexOf returns the first match. A GameObject listed twice would leave its
+					// second flag never set, so each one must appear once.
+					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(val)] = true;
+					UnityRuntimeServices.Update(enumerator, val);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Leaving with any one listed collider clears that flag and turns the outline back.
+	/// </summary>
+	public virtual void OnTriggerExit2D(Collider2D other)
+	{
+		int num = LapTimeManager.LevelNumber;
+		if (num == 5)
+		{
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(CorrespondingItemScript.ListOfColliders);
+			while (enumerator.MoveNext())
+			{
+				object objectValue2 = enumerator.Current;
+				if (!(objectValue2 is GameObject))
+				{
+					objectValue2 = RuntimeServices.Coerce(objectValue2, typeof(GameObject));
+				}
+				GameObject val = (GameObject)objectValue2;
+				if ((UnityEngine.Object)((Component)other).gameObject == (UnityEngine.Object)val)
+				{
+					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(val)] = false;
+					UnityRuntimeServices.Update(enumerator, val);
+				}
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+		int num = LapTimeManager.LevelNumber;
+		if (num == 5)
+		{
+			// Checked every frame. IsInside mirrors the outline state, and alpha stays 0.5 in both
+			// states.
+			if (LapTimeManager.CheckIfAllBooleanVariablesAreTrueInAList(CorrespondingItemScript.ListOfTriggerBooleans))
+			{
+				CorrespondingItemScript.IsInside = true;
+				SpriteRendererForItem.sprite = SpriteGreen;
+				float a = 0.5f;
+				Color color = SpriteRendererForItem.color;
+				color.a = a;
+				SpriteRendererForItem.color = color;
+			}
+			else
+			{
+				CorrespondingItemScript.IsInside = false;
+				SpriteRendererForItem.sprite = SpriteOriginal;
+				float a2 = 0.5f;
+				Color color2 = SpriteRendererForItem.color;
+				color2.a = a2;
+				SpriteRendererForItem.color = color2;
+			}
+		}
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Hook end of the crane wire. Grabbing joins a crate with a HingeJoint2D, and releasing destroys
+/// that joint. The parent must hold a CraneWithHookScript.
+/// </summary>
+[Serializable]
+public class CraneWithHookGrabScript : MonoBehaviour
+{
+	public LapTimeManagerScript LapTimeManager;
+	public CraneWithHookScript ParentScript;
+	public bool DropIsGoingOnForAMoment;
+	public GameObject Item;
+	public int TouchIdCheck;
+
+	/// <summary>
+	/// Needs a scene object named "LapTimeManager" and a CraneWithHookScript on the direct parent.
+	/// Find returns null when the name is absent.
+	/// </summary>
+	public virtual void Awake()
+	{
+		this.LapTimeManager = (LapTimeManagerScript) GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
+		this.ParentScript = ((CraneWithHookScript) this.transform.parent.GetComponent(typeof(CraneWithHookScript)));
+	}
+
+	public virtual void OnCollisionEnter2D(Collision2D other)
+	{
+		this.ParentScript.GrabIsCollidingPreventDistanceMovement = true;
+	}
+
+	public virtual void OnCollisionExit2D(Collision2D other)
+	{
+		this.ParentScript.GrabIsCollidingPreventDistanceMovement = false;
+	}
+
+	public virtual void OnCollisionStay2D(Collision2D collision)
+	{
+		if (this.ParentScript.InputEnabled)
+		{
+			ContactPoint2D contactPoint2D = collision.contacts[0];
+			Vector2 vector2 = contactPoint2D.point;
+			// The contact point is stored in the crate's local space, so the hinge holds the crate
+			// at the spot it was touched.
+			Vector3 vector3 = contactPoint2D.collider.transform.InverseTransformPoint(vector2);
+			int num = collision.gameObject.layer;
+			// A grab needs the item layer, no drop in the last 0.5 s, the grab button held, and
+			// nothing already held.
+			if (num == this.LapTimeManager.layerItem && !this.DropIsGoingOnForAMoment && this.LapTimeManager.TouchManager.BtnGrabItemTouched && !this.ParentScript.ItemIsGrabbed)
+			{
+				this.ParentScript.ItemIsGrabbed = true;
+				HingeJoint2D hingeJoint2D = (HingeJoint2D) this.ParentScript.Grab.gameObject.AddComponent("HingeJoint2D");
+				hingeJoint2D.connectedBody = contactPoint2D.collider.gameObject.GetComponent<Rigidbody2D>();
+				hingeJoint2D.connectedAnchor = vector3;
+				// The hook-side pivot sits 1.35 units below the grab's origin.
+				hingeJoint2D.anchor = new Vector2(0, -1.35f);
+				this.Item = contactPoint2D.collider.gameObject;
+				this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabClosed;
+				// This keeps the touch id of the press that grabbed. Update drops only on a
+				// different id, so holding that same press never releases.
+				this.TouchIdCheck = this.LapTimeManager.TouchManager.TouchIdGrabItem;
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (this.ParentScript.InputEnabled && this.ParentScript.ItemIsGrabbed && this.LapTimeManager.TouchManager.BtnGrabItemTouched && this.TouchIdCheck != this.LapTimeManager.TouchManager.TouchIdGrabItem)
+		{
+			this.ParentScript.ItemIsGrabbed = false;
+			this.DropIsGoingOnForAMoment = true;
+			UnityEngine.Object.Destroy(((HingeJoint2D) this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D))));
+			// The crate takes the hook's horizontal velocity and keeps its own vertical one.
+			float f1 = this.GetComponent<Rigidbody2D>().velocity.x;
+			Vector2 vector2 = this.Item.GetComponent<Rigidbody2D>().velocity;
+			vector2.x = f1;
+			this.Item.GetComponent<Rigidbody2D>().velocity = vector2;
+			StartCoroutine_Auto(LetTheItemDropForAMoment());
+			this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabOpen;
+			// Together with the 0.5 s window, clearing the button keeps the still-held press from
+			// grabbing again.
+			this.LapTimeManager.TouchManager.BtnGrabItemTouched = false;
+		}
+	}
+
+	/// <summary>
+	/// Blocks regrabbing for 0.5 s after a drop.
+	/// </summary>
+	public virtual IEnumerator LetTheItemDropForAMoment()
+	{
+		yield return new WaitForSeconds(0.5f);
+		this.DropIsGoingOnForAMoment = false;
+	}
+}

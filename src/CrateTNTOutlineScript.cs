@@ -1,0 +1,113 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Outline zone for one item. It acts only when LevelNumber is 11, in any world.
+/// </summary>
+[Serializable]
+public class CrateTNTOutlineScript : MonoBehaviour
+{
+	public LapTimeManagerScript LapTimeManager;
+	public BaseItemScript CorrespondingItemScript;
+	private SpriteRenderer SpriteRendererForItem;
+	public Sprite SpriteGreen;
+	public Sprite SpriteOriginal;
+
+	public virtual void Awake()
+	{
+		this.LapTimeManager = (LapTimeManagerScript) GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
+		this.SpriteRendererForItem = (SpriteRenderer) this.GetComponent(typeof(SpriteRenderer));
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Sets the flag for whichever of the item's colliders is in the zone. ListOfTriggerBooleans
+	/// must be index-aligned with ListOfColliders. IndexOf takes the first match, so duplicate
+	/// entries share one flag.
+	/// </summary>
+	public virtual void OnTriggerStay2D(Collider2D other)
+	{
+		int num = this.LapTimeManager.LevelNumber;
+		if (num == 11)
+		{
+			GameObject gameObject;
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.CorrespondingItemScript.ListOfColliders);
+			while (enumerator.MoveNext())
+			{
+				object o = enumerator.Current;
+				if (!(o is GameObject))
+				{
+					o = RuntimeServices.Coerce(o, typeof(GameObject));
+				}
+				gameObject = (GameObject) o;
+				if (other.gameObject == gameObject)
+				{
+					this.CorrespondingItemScript.ListOfTriggerBooleans[this.CorrespondingItemScript.ListOfColliders.IndexOf(gameObject)] = true;
+					UnityRuntimeServices.Update(enumerator, gameObject);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// A collider leaving the zone clears its flag.
+	/// </summary>
+	public virtual void OnTriggerExit2D(Collider2D other)
+	{
+		int num = this.LapTimeManager.LevelNumber;
+		if (num == 11)
+		{
+			GameObject gameObject;
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.CorrespondingItemScript.ListOfColliders);
+			while (enumerator.MoveNext())
+			{
+				object o = enumerator.Current;
+				if (!(o is GameObject))
+				{
+					o = RuntimeServices.Coerce(o, typeof(GameObject));
+				}
+				gameObject = (GameObject) o;
+				if (other.gameObject == gameObject)
+				{
+					this.CorrespondingItemScript.ListOfTriggerBooleans[this.CorrespondingItemScript.ListOfColliders.IndexOf(gameObject)] = false;
+					UnityRuntimeServices.Update(enumerator, gameObject);
+				}
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+		int num = this.LapTimeManager.LevelNumber;
+		if (num == 11)
+		{
+			Color color;
+			// The item is inside only while every flag is true, meaning all its listed colliders
+			// are in the zone at once.
+			if (this.LapTimeManager.CheckIfAllBooleanVariablesAreTrueInAList(this.CorrespondingItemScript.ListOfTriggerBooleans))
+			{
+				this.CorrespondingItemScript.IsInside = true;
+				this.SpriteRendererForItem.sprite = this.SpriteGreen;
+				color = this.SpriteRendererForItem.color;
+				// Both branches keep alpha at 0.5, and only the sprite changes.
+				color.a = 0.5f;
+				this.SpriteRendererForItem.color = color;
+			}
+			else
+			{
+				this.CorrespondingItemScript.IsInside = false;
+				this.SpriteRendererForItem.sprite = this.SpriteOriginal;
+				color = this.SpriteRendererForItem.color;
+				color.a = 0.5f;
+				this.SpriteRendererForItem.color = color;
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+[System.Serializable]
+public class LevelLogScript : BaseItemScript {
+
+	public LevelLogScript() {
+	}
+
+}
