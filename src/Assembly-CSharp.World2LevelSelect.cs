@@ -409,14 +409,12 @@ public class UIManagerLevels : MonoBehaviour
         int num3 = (int) (num % 60f);
         int num4 = num3 / 10;
         int num5 = num3 % 10;
-        // Tenths come from the fractional part: 75.34*10 = 753.4, mod 10 = 3.4, printed with "F0"
-        // as "3", so 75.34 shows as "1:15:3".
+        // Tenths come from the fractional part: 75.34*10 = 753.4, mod 10 = 3.4, cut to its whole
+        // digit "3", so 75.34 shows as "1:15:3" and 75.96 as "1:15:9".
         float num6 = num;
         num6 *= 10f;
-        // "F0" rounds rather than truncates, so a fraction of .96 yields 9.6 and prints "10",
-        // giving a two-digit last field.
         num6 %= 10f;
-        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num2.ToString(), ":"), num4.ToString()), num5.ToString()), ":"), num6.ToString("F0"));
+        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num2.ToString(), ":"), num4.ToString()), num5.ToString()), ":"), ((int) num6).ToString());
     }
 
     public virtual string GetTotalTimeDigitsString()
@@ -440,7 +438,7 @@ public class UIManagerLevels : MonoBehaviour
         float num8 = num2;
         num8 *= 10f;
         num8 %= 10f;
-        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num4.ToString(), ":"), num6.ToString()), num7.ToString()), ":"), num8.ToString("F0"));
+        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num4.ToString(), ":"), num6.ToString()), num7.ToString()), ":"), ((int) num8).ToString());
     }
 
     public virtual void BtnBackPressed()

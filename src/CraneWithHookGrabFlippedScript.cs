@@ -58,6 +58,7 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 				((AnchoredJoint2D)val).connectedAnchor = (Vector2)vector;
 				((AnchoredJoint2D)val).anchor = new Vector2(0f, -1.35f);
 				Item = ((Component)item.collider).gameObject;
+				((BaseItemScript)Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = true;
 				LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = LapTimeManager.TouchManager.TextureGrabClosed;
 				// Saves the touch id so the press that grabbed does not release at once. Releasing
 				// needs a different touch.
@@ -80,6 +81,7 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 			Vector2 velocity = Item.rigidbody2D.velocity;
 			velocity.x = x;
 			Item.rigidbody2D.velocity = velocity;
+			((BaseItemScript)Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = false;
 			// Blocks regrabbing for 0.5 s so the falling item is not caught again.
 			StartCoroutine_Auto(LetTheItemDropForAMoment());
 			LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = LapTimeManager.TouchManager.TextureGrabOpen;

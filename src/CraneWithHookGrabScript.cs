@@ -57,6 +57,7 @@ public class CraneWithHookGrabScript : MonoBehaviour
 				// The hook-side pivot sits 1.35 units below the grab's origin.
 				hingeJoint2D.anchor = new Vector2(0, -1.35f);
 				this.Item = contactPoint2D.collider.gameObject;
+				((BaseItemScript) this.Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = true;
 				this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabClosed;
 				// This keeps the touch id of the press that grabbed. Update drops only on a
 				// different id, so holding that same press never releases.
@@ -77,6 +78,7 @@ public class CraneWithHookGrabScript : MonoBehaviour
 			Vector2 vector2 = this.Item.GetComponent<Rigidbody2D>().velocity;
 			vector2.x = f1;
 			this.Item.GetComponent<Rigidbody2D>().velocity = vector2;
+			((BaseItemScript) this.Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = false;
 			StartCoroutine_Auto(LetTheItemDropForAMoment());
 			this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabOpen;
 			// Together with the 0.5 s window, clearing the button keeps the still-held press from

@@ -53,6 +53,7 @@ public class DroneWithHookScript : MonoBehaviour
 				// 1.35.
 				hingeJoint2D.anchor = new Vector2(0, -0.7f);
 				this.Item = contactPoint2D.collider.gameObject;
+				((BaseItemScript) this.Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = true;
 				this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabClosed;
 				// Release waits for a touch whose id differs from this one, so the grabbing press
 				// alone cannot drop the crate.
@@ -74,6 +75,7 @@ public class DroneWithHookScript : MonoBehaviour
 			Vector2 vector2 = this.Item.GetComponent<Rigidbody2D>().velocity;
 			vector2.x = f1;
 			this.Item.GetComponent<Rigidbody2D>().velocity = vector2;
+			((BaseItemScript) this.Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = false;
 			StartCoroutine_Auto(LetTheItemDropForAMoment());
 			this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabOpen;
 			this.LapTimeManager.TouchManager.BtnGrabItemTouched = false;

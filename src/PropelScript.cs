@@ -39,7 +39,7 @@ public class PropelScript : MonoBehaviour
 				if(counter > propelSprites.Length - 1)
 				{
 					switcher *= -1;
-					counter = propelSprites.Length - 1;
+					counter = propelSprites.Length - 2;
 				}
 				propelSprites[counter].enabled = true;
 				timeStartTimeSpriteVisible = Time.time;

@@ -55,6 +55,7 @@ public class SensorTelescopeHookScript : MonoBehaviour {
 			Destroy (ScriptForVehicle.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));  //remove the connection joint (between the 
 			
 			StartCoroutine(LetTheItemDropForAMoment());
+			((BaseItemScript)Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = false;
 			
 			TouchManager.BtnGrabItemSourceImage.sprite = TouchManager.TextureGrabOpen;
 			
