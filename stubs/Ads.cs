@@ -15,10 +15,8 @@ public static class Interstitial
 		BannerShown = false;
 	}
 
-	/// <summary>A loop's interstitial turn: no ad is ready, so none is shown.</summary>
+	/// <summary>A loop's interstitial turn: no ad is ever ready, so none is shown.</summary>
 	public static void Show(int loop)
 	{
-		if (loop == 2)
-			InterstitialShownInThisLoop2 = false;
 	}
 }

@@ -19,6 +19,8 @@ namespace UnityEngine
 			Time.time = 0;
 			Time.frameCount = 0;
 			Application.platform = RuntimePlatform.WindowsPlayer;
+			Application.isLoadingLevel = false;
+			Application.loadedLevel = 0;
 			Application.loadedLevelName = "";
 			Application.openedURL = null;
 			Application.hasQuit = false;
