@@ -105,7 +105,7 @@ public class LapTimeManagerScript :MonoBehaviour
 		foreach(BaseCarScript bcs in ListOfActiveCarScripts)
 		{
 			// A car's Id is used directly as an index into ListOfCarBtns, so that list must be
-			// longer than the highest Id in the level, such as 22.
+			// longer than the highest Id in the level, such as 27 (the trailer).
 			TouchManager.ListOfCarBtns[bcs.Id].gameObject.SetActive(true);
 			
 			ListOfActiveCarBtnGameObjects.Add(TouchManager.ListOfCarBtns[bcs.Id].gameObject);

@@ -115,13 +115,13 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
+		/// <summary>An engine component, else a script class of that name.</summary>
 		public Component AddComponent(string className)
 		{
+			Type type = typeof(Component).Assembly.GetType("UnityEngine." + className);
 			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-				foreach (Type type in assembly.GetTypes())
-					if (type.Name == className && typeof(Component).IsAssignableFrom(type))
-						return AddComponent(type);
-			return null;
+				type = type ?? assembly.GetType(className);
+			return AddComponent(type);
 		}
 
 		/// <summary>Fills null public list and array fields with empty ones, as Unity's serializer does.</summary>
