@@ -178,7 +178,7 @@ public class LongTruckFlippedScript : BaseCarScript {
 			case 4:
 				
 				// Shows the hint only once per level, because the Phase flag stays set after the
-				// first time. It also fires when no item corner is in any car.
+				// first time. It also fires when the level has no items.
 				if(LapTimeManager.CheckIfAllItemsAreInsideThisCarsCheckingCollider(Id))
 				{
 					if(LapTimeManager.TouchManager.Phase1 == false)

@@ -149,8 +149,8 @@ public class LongTruckScript : BaseCarScript {
 			{
 			case 4:
 				
-				// Phase flags make each hint appear only once. The check also passes when no item
-				// corner is in any car.
+				// Phase flags make each hint appear only once. The check also passes when the level
+				// has no items.
 				if(LapTimeManager.CheckIfAllItemsAreInsideThisCarsCheckingCollider(Id))
 				{
 					if(LapTimeManager.TouchManager.Phase1 == false)
