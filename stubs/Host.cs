@@ -1,8 +1,6 @@
 // Not part of Unity: the player's side of the stand-in, for the hosts here (example/, tests/). It
 // sends Unity's messages to every live object in Unity's order, moves bodies by their velocities,
 // runs due coroutines and keeps time.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
 	public static class Host
@@ -29,11 +27,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>The message to every active object, in the order they were made.</summary>
-		public static void Send(string message, object value = null)
+		public static void Send(string message)
 		{
 			foreach (GameObject go in GameObject.all.ToArray())
 				if (go.activeInHierarchy)
-					go.SendMessage(message, value);
+					go.SendMessage(message);
 		}
 
 		/// <summary>A scene's start: Awake and OnEnable for every object, then Start.</summary>

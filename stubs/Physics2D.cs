@@ -5,8 +5,7 @@ namespace UnityEngine
 {
 	public enum ForceMode2D
 	{
-		Force,
-		Impulse
+		Force
 	}
 
 	public class Rigidbody2D : Component
@@ -19,7 +18,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
 		{
-			velocity = velocity + force * ((mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1) / mass);
+			velocity = velocity + force * (Time.fixedDeltaTime / mass);
 		}
 
 		/// <summary>A body whose angle is fixed does not turn.</summary>
@@ -62,7 +61,6 @@ namespace UnityEngine
 	public struct JointMotor2D
 	{
 		public float motorSpeed;
-		public float maxMotorTorque;
 	}
 
 	public struct JointAngleLimits2D

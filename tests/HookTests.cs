@@ -19,7 +19,7 @@ public class HookTests
 	public void Crane_SlidesItsArm_AndMovesTheWireWithinItsLimits(Type craneType)
 	{
 		Scene.Level(1, 1);
-		dynamic crane = typeof(Scene).GetMethod("Car").MakeGenericMethod(craneType).Invoke(null, null);
+		dynamic crane = Scene.Car(craneType);
 		crane.DJ2D.distance = 20.95f;
 		Host.StartScene();
 		SliderJoint2D arm = crane.Arm3.GetComponent<SliderJoint2D>();
@@ -96,7 +96,7 @@ public class HookTests
 	public void Hook_GrabsAnItemWithTheButtonHeld_DropsItOnANewPress_AndWaitsHalfASecond(Type vehicleType, Type hookType)
 	{
 		Scene.Level(1, 1);
-		dynamic vehicle = typeof(Scene).GetMethod("Car").MakeGenericMethod(vehicleType).Invoke(null, null);
+		dynamic vehicle = Scene.Car(vehicleType);
 		GameObject grab = new GameObject("Grab");
 		grab.transform.parent = vehicle.transform;
 		grab.AddComponent<Rigidbody2D>().velocity = new Vector2(2, 0);

@@ -69,7 +69,12 @@ static class Scene
 	/// </summary>
 	public static T Car<T>() where T : BaseCarScript
 	{
-		T car = Add<T>(typeof(T).Name);
+		return (T)Car(typeof(T));
+	}
+
+	public static BaseCarScript Car(System.Type type)
+	{
+		BaseCarScript car = (BaseCarScript)new GameObject(type.Name).AddComponent(type);
 		car.Car = car.gameObject;
 		car.gameObject.AddComponent<Rigidbody2D>();
 		car.gameObject.AddComponent<SpriteRenderer>();
