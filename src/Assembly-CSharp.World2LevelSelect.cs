@@ -565,8 +565,7 @@ public class UIManagerWorld6 : MonoBehaviour
         HighestLevelPassed = PlayerPrefs.GetInt(RuntimeServices.op_Addition("HighestLevelPassedWorld", WorldNumber), 0);
         if (WorldNumber == 5)
         {
-            // Unlike UIManagerLevels this only removes the entry and leaves the button object
-            // active.
+            ListOfLevelBtns[11].gameObject.SetActive(false);
             ListOfLevelBtns.RemoveAt(11);
         }
         int index = 0;

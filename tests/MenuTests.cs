@@ -131,13 +131,15 @@ public class MenuTests
 		World5LevelSelect menu = Scene.Add<World5LevelSelect>("World5LevelSelect");
 		menu.ListOfLevelBtns.AddRange(LevelButtons(11));
 		UIManagerWorld6 levels = Scene.Add<UIManagerWorld6>("UIManagerWorld6");
-		levels.ListOfLevelBtns.AddRange(LevelButtons(12));
+		List<Button> worldSixButtons = LevelButtons(12);
+		levels.ListOfLevelBtns.AddRange(worldSixButtons);
 		Host.StartScene();
 
 		Assert.True(menu.ListOfLevelBtns[0].interactable);
 		Assert.False(menu.ListOfLevelBtns[1].interactable);
 		Assert.Equal(0.5f, menu.ListOfLevelBtns[10].GetComponent<Image>().color.a);
 		Assert.Equal(11, levels.ListOfLevelBtns.Count);
+		Assert.False(worldSixButtons[11].gameObject.activeSelf);
 		Assert.False(levels.ListOfLevelBtns[10].interactable);
 		menu.BtnSelectLevel(4);
 		Assert.Equal(5, PlayerPrefs.GetInt("WorldNumber"));
