@@ -61,14 +61,12 @@ public class BaseCarScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Driving also releases wheels that the handbrake locked: pressing a drive button while the
-	/// handbrake is on only clears HandbrakeIsOn, and the next drive step unlocks them here.
+	/// Drives the wheels; wheels that the handbrake locked do not turn.
 	/// </summary>
 	public void AddTorqueToWheels(float torque)
 	{
 		foreach (GameObject wheel in Wheels)
 		{
-			wheel.rigidbody2D.fixedAngle = false;
 			wheel.rigidbody2D.AddTorque(torque);
 		}
 	}

@@ -78,10 +78,10 @@ public class BigTruckFlippedScript : BaseCarScript {
 						AddTorqueToWheels (Torque);
 					}
 				} else if (HandbrakeIsOn == true) {
-					// Pressing a drive button while the handbrake is on clears the flag and resets
-					// the icon but does not call LockWheels(false) here, and drives no torque this
-					// step.
+					// Pressing a drive button while the handbrake is on clears the flag, resets
+					// the icon and unlocks the wheels, and drives no torque this step.
 					HandbrakeIsOn = false;
+					LockWheels (false);
 					LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 				}
 			}
@@ -93,6 +93,7 @@ public class BigTruckFlippedScript : BaseCarScript {
 					}
 				} else if (HandbrakeIsOn == true) {
 					HandbrakeIsOn = false;
+					LockWheels (false);
 					LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 				}
 			}

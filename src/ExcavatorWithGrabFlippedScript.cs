@@ -183,10 +183,10 @@ public class ExcavatorWithGrabFlippedScript : BaseCarScript
 												AddTorqueToWheels (Torque);         
 										}
 								} else if (HandbrakeIsOn == true) {
-										// Driving while braked only clears the flag and sprite;
-										// LockWheels(false) is not called, so torque is applied
-										// from the next step.
+										// Driving while braked clears the flag and sprite and
+										// unlocks the wheels; torque is applied from the next step.
 										HandbrakeIsOn = false;
+										LockWheels (false);
 										LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 								}
 						}
@@ -198,6 +198,7 @@ public class ExcavatorWithGrabFlippedScript : BaseCarScript
 										}
 								} else if (HandbrakeIsOn == true) {
 										HandbrakeIsOn = false;
+										LockWheels (false);
 										LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 								}
 						}

@@ -219,9 +219,10 @@ public class ExcavatorWithGrabScript : BaseCarScript
                         AddTorqueToWheels(Torque);         
                     }
                 } else if (HandbrakeIsOn == true) {
-                    // Pressing a drive button while braked only clears the flag and sprite; wheels
-                    // stay locked through LockWheels until unlocked elsewhere.
+                    // Pressing a drive button while braked clears the flag and sprite and unlocks
+                    // the wheels.
                     HandbrakeIsOn = false;
+                    LockWheels(false);
                     LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
                 }
             }
@@ -233,6 +234,7 @@ public class ExcavatorWithGrabScript : BaseCarScript
                     }
                 } else if (HandbrakeIsOn == true) {
                     HandbrakeIsOn = false;
+                    LockWheels(false);
                     LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
                 }
             }

@@ -111,9 +111,9 @@ public class LongTruckFlippedScript : BaseCarScript {
 				}
 				else if(HandbrakeIsOn == true)
 				{
-					// Steering releases the handbrake flag and icon without calling
-					// LockWheels(false).
+					// Steering releases the handbrake flag and icon and unlocks the wheels.
 					HandbrakeIsOn = false;
+					LockWheels(false);
 					LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 				}
 			}
@@ -132,6 +132,7 @@ public class LongTruckFlippedScript : BaseCarScript {
 				else if(HandbrakeIsOn == true)
 				{
 					HandbrakeIsOn = false;
+					LockWheels(false);
 					LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 				}
 			}

@@ -85,9 +85,9 @@ public class LongTruckScript : BaseCarScript {
 				}
 				else if(HandbrakeIsOn == true)
 				{
-					// Steering clears the handbrake flag and icon but leaves the wheels as
-					// LockWheels set them.
+					// Steering clears the handbrake flag and icon and unlocks the wheels.
 					HandbrakeIsOn = false;
+					LockWheels(false);
 					LapTimeManager.TouchManager.BtnHandbrakeSourceImage.overrideSprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 				}
 			}
@@ -106,6 +106,7 @@ public class LongTruckScript : BaseCarScript {
 				else if(HandbrakeIsOn == true)
 				{
 					HandbrakeIsOn = false;
+					LockWheels(false);
 					LapTimeManager.TouchManager.BtnHandbrakeSourceImage.overrideSprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
 				}
 			}

@@ -99,14 +99,15 @@ public class TruckScript : BaseCarScript {
                 }
             }
             if (Left) {
-                // Driving while the handbrake is on only clears the flag and sprite this step,
-                // without calling LockWheels(false), and no torque is added until the next step.
+                // Driving while the handbrake is on releases it and unlocks the wheels this step;
+                // no torque is added until the next step.
                 if (false == HandbrakeIsOn) {
                     if (!(rb.velocity.x <= -TopSpeed)) {
                         AddTorqueToWheels(Torque);
                     }
                 } else if (HandbrakeIsOn) {
                     HandbrakeIsOn = false;
+                    LockWheels(false);
                     LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
                 }
             }
@@ -117,6 +118,7 @@ public class TruckScript : BaseCarScript {
                     }
                 } else if (HandbrakeIsOn) {
                     HandbrakeIsOn = false;
+                    LockWheels(false);
                     LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
                 }
             }

@@ -125,9 +125,35 @@ public class LevelTests
 		Scene.Press(touchManager.BtnRight);
 		Host.Frame();
 		Assert.False(truck.HandbrakeIsOn);
+		Assert.False(truck.Wheels[0].rigidbody2D.fixedAngle);
 		Assert.Same(touchManager.TextureHandbrakeOff, touchManager.BtnHandbrakeSourceImage.sprite);
 		Host.Frame();
 		Assert.True(truck.Wheels[0].rigidbody2D.angularVelocity < 0);
+	}
+
+	[Theory]
+	[InlineData(typeof(BigTruckScript))]
+	[InlineData(typeof(BigTruckFlippedScript))]
+	[InlineData(typeof(LongTruckScript))]
+	[InlineData(typeof(LongTruckFlippedScript))]
+	[InlineData(typeof(ExcavatorWithGrabScript))]
+	[InlineData(typeof(ExcavatorWithGrabFlippedScript))]
+	public void DrivingOffWithTheHandbrakeOn_UnlocksTheWheels(System.Type type)
+	{
+		Scene.Level(1, 1);
+		Application.platform = RuntimePlatform.Android;
+		BaseCarScript car = Scene.Car(type);
+		Host.StartScene();
+
+		Scene.Press(Scene.TouchManager.BtnHandbrake);
+		Scene.Release();
+		Assert.True(car.Wheels[0].rigidbody2D.fixedAngle);
+		Scene.Press(Scene.TouchManager.BtnLeft);
+		Host.Frame();
+		Assert.False(car.HandbrakeIsOn);
+		Assert.False(car.Wheels[0].rigidbody2D.fixedAngle);
+		Host.Frame();
+		Assert.NotEqual(0f, car.Wheels[0].rigidbody2D.angularVelocity);
 	}
 
 	[Fact]
