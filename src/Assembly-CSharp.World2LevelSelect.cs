@@ -949,12 +949,14 @@ public class TrailerBackDoorScript : MonoBehaviour
                     HJBackDoor.useMotor = true;
                 }
             }
-            else if ((backDoorType == BackDoorType.Flipped) && (HJBackDoor.jointAngle < (HJBackDoor.limits.max + 3f)))
+            // The flipped door swings the other way: it latches within 3 degrees of the min limit,
+            // and the upper limit is lowered to min + 5.
+            else if ((backDoorType == BackDoorType.Flipped) && (HJBackDoor.jointAngle < (HJBackDoor.limits.min + 3f)))
             {
                 closed = true;
-                float num4 = HJBackDoor.limits.max + 5f;
+                float num4 = HJBackDoor.limits.min + 5f;
                 JointAngleLimits2D limits2 = HJBackDoor.limits;
-                limits2.min = num4;
+                limits2.max = num4;
                 HJBackDoor.limits = limits2;
                 HJBackDoor.useMotor = true;
             }

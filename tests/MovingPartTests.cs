@@ -106,6 +106,20 @@ public class MovingPartTests
 		Assert.True(door.closed);
 		Assert.Equal(85f, hinge.limits.min);
 		Assert.True(hinge.useMotor);
+
+		TrailerBackDoorScript flipped = Scene.Add<TrailerBackDoorScript>("BackDoorFlipped");
+		flipped.backDoorType = BackDoorType.Flipped;
+		HingeJoint2D flippedHinge = flipped.gameObject.AddComponent<HingeJoint2D>();
+		flippedHinge.limits = new JointAngleLimits2D { min = -90, max = 0 };
+		flipped.SendMessage("Start");
+		flippedHinge.jointAngle = -86;
+		Host.Frame();
+		Assert.False(flipped.closed);
+		flippedHinge.jointAngle = -88;
+		Host.Frame();
+		Assert.True(flipped.closed);
+		Assert.Equal(-90f, flippedHinge.limits.min);
+		Assert.Equal(-85f, flippedHinge.limits.max);
 	}
 
 	[Fact]
