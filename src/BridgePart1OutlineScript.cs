@@ -120,6 +120,8 @@ public class BridgePart1OutlineScript : MonoBehaviour {
 								ScriptForBridgePart1.gameObject.tag = "Untagged";
 							}//if(ScriptForBridgePart1.IsGrabbed == false) {
 						} else {
+							// A piece moved away before it was sealed no longer claims this outline.
+							BridgePart1IsInPlace = BridgePart1IsSealed;
 							SpriteRendererForOutlineItem.sprite = SpriteOriginal;
 							Color OutlineColor = SpriteRendererForOutlineItem.color;
 							OutlineColor.a = 0.5f;
@@ -141,6 +143,8 @@ public class BridgePart1OutlineScript : MonoBehaviour {
 								ScriptForBridgePart2.gameObject.tag = "Untagged";
 							}//if(ScriptForBridgePart2.IsGrabbed == false) {
 						} else {
+							// A piece moved away before it was sealed no longer claims this outline.
+							BridgePart2IsInPlace = BridgePart2IsSealed;
 							SpriteRendererForOutlineItem.sprite = SpriteOriginal;
 							Color OutlineColor = SpriteRendererForOutlineItem.color;
 							OutlineColor.a = 0.5f;

@@ -86,6 +86,8 @@ public class BridgePart2OutlineScript : MonoBehaviour {
 							ScriptForBridgePart1.gameObject.tag = "Untagged";
 						}//if(ScriptForBridgePart1.IsGrabbed == false) {
 					} else {
+						// A piece moved away before it was sealed no longer claims this outline.
+						BridgePart1IsInPlace = BridgePart1IsSealed;
 						SpriteRendererForOutlineItem.sprite = SpriteOriginal;
 						Color OutlineColor = SpriteRendererForOutlineItem.color;
 						OutlineColor.a = 0.5f;
@@ -106,6 +108,8 @@ public class BridgePart2OutlineScript : MonoBehaviour {
 							ScriptForBridgePart2.gameObject.tag = "Untagged";
 						}//if(ScriptForBridgePart2.IsGrabbed == false) {
 					} else {
+						// A piece moved away before it was sealed no longer claims this outline.
+						BridgePart2IsInPlace = BridgePart2IsSealed;
 						SpriteRendererForOutlineItem.sprite = SpriteOriginal;
 						Color OutlineColor = SpriteRendererForOutlineItem.color;
 						OutlineColor.a = 0.5f;

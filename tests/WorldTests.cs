@@ -90,11 +90,11 @@ public class WorldTests
 		return outline;
 	}
 
-	private static void Place(Component outline, BaseItemScript piece)
+	private static void Place(Component outline, BaseItemScript piece, string message = "OnTriggerStay2D")
 	{
 		foreach (GameObject corner in piece.ListOfColliders)
 		{
-			outline.SendMessage("OnTriggerStay2D", corner.GetComponent<Collider2D>());
+			outline.SendMessage(message, corner.GetComponent<Collider2D>());
 		}
 	}
 
@@ -115,7 +115,17 @@ public class WorldTests
 		manager.ScriptForBridgePart2Outline = outline2;
 		Host.StartScene();
 
+		part1.IsGrabbed = true;
 		part2.IsGrabbed = true;
+		Place(outline1, part1);
+		Place(outline2, part2);
+		Host.Frame();
+		Place(outline1, part1, "OnTriggerExit2D");
+		Place(outline2, part2, "OnTriggerExit2D");
+		Host.Frame();
+		part1.IsGrabbed = false;
+		Assert.False(outline1.BridgePart1IsInPlace);
+		Assert.False(outline2.BridgePart2IsInPlace);
 		Place(outline1, part2);
 		Host.Frame();
 		Assert.True(outline1.BridgePart2IsInPlace);
