@@ -21,7 +21,7 @@ public class CameraScript : MonoBehaviour
 	public float ShakeTime = 0.0f;
 	public float ShakeAmount = 0.0f;
 	public float DecreaseFactor = 0.0f;
-	public Transform OriginalPos;
+	public Vector3 OriginalPos;
 
 	public virtual void Awake()
 	{
@@ -267,9 +267,9 @@ public class CameraScript : MonoBehaviour
 					// The random offset is added to the last shaken position, so the camera
 					// wanders during a shake rather than jittering around one point.
 					transform.localPosition += UnityEngine.Random.insideUnitSphere * ShakeAmount;
-					// OriginalPos is this same transform, set by Shake, so this z is the current
-					// z; reassigning it keeps the offset's z part from moving the camera in depth.
-					float originalZ = OriginalPos.localPosition.z;
+					// OriginalPos is the position Shake saved; reassigning its z keeps the offset's z
+					// part from moving the camera in depth.
+					float originalZ = OriginalPos.z;
 					Vector3 shakenPosition = transform.localPosition;
 					shakenPosition.z = originalZ;
 					transform.localPosition = shakenPosition;
@@ -278,10 +278,9 @@ public class CameraScript : MonoBehaviour
 				}
 				else
 				{
-					// Restoring from OriginalPos writes back the current position, so the camera
-					// stays where the shake left it.
+					// The camera goes back to where it was before the shake.
 					ShakeTime = 0;
-					transform.localPosition = OriginalPos.localPosition;
+					transform.localPosition = OriginalPos;
 					// CameraIsShaking is never cleared here, so this branch and LoadFailDlg run
 					// again on every later frame.
 					LapTimeManager.TouchManager.LoadFailDlg();
@@ -296,7 +295,7 @@ public class CameraScript : MonoBehaviour
 		ShakeTime = 0.3f;
 		ShakeAmount = 0.5f;
 		DecreaseFactor = 0.5f;
-		OriginalPos = transform;
+		OriginalPos = transform.localPosition;
 	}
 
 	/// <summary>

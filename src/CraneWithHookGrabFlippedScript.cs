@@ -22,10 +22,6 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 		ParentScript = (CraneWithHookFlippedScript)((Component)((Component)this).transform.parent).GetComponent(typeof(CraneWithHookFlippedScript));
 	}
 
-	/// <summary>
-	/// A single flag, not a count. Leaving any one collider clears it even if another still
-	/// touches.
-	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D other)
 	{
 		ParentScript.GrabIsCollidingPreventDistanceMovement = true;
@@ -38,6 +34,8 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 
 	public virtual void OnCollisionStay2D(Collision2D collision)
 	{
+		// Still touching: sets the flag again after another collider's exit cleared it.
+		ParentScript.GrabIsCollidingPreventDistanceMovement = true;
 		if (ParentScript.InputEnabled)
 		{
 			// Only the first contact point is used.

@@ -34,6 +34,8 @@ public class DroneWithHookScript : MonoBehaviour
 
 	public virtual void OnCollisionStay2D(Collision2D collision)
 	{
+		// Still touching: sets the flag again after another collider's exit cleared it.
+		this.ParentScript.GrabIsCollidingPreventDistanceMovement = true;
 		if (this.ParentScript.InputEnabled)
 		{
 			ContactPoint2D contactPoint2D = collision.contacts[0];
