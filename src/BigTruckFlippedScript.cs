@@ -29,7 +29,7 @@ public class BigTruckFlippedScript : BaseCarScript {
 	// Use this for initialization
 	public override void Start () {
 		// Sets the rigidbody's centre of mass from a marker object for steadier handling.
-		Car.rigidbody2D.centerOfMass = (Vector2)CenterOfMass.transform.localPosition;
+		Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
 		if (LapTimeManager.WorldNumber == 8) {
 			if (LapTimeManager.LevelNumber == 4) {
 				// World 8 level 4 gets more torque; this runs in Start, after Awake has set the

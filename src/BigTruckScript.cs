@@ -32,7 +32,7 @@ public class BigTruckScript : BaseCarScript {
 	// Use this for initialization
 	public override void Start () {
 		// Sets the rigidbody's centre of mass from a marker object for steadier handling.
-		Car.rigidbody2D.centerOfMass = (Vector2)CenterOfMass.transform.localPosition;
+		Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
 		// Level tuning runs in Start because Awake's defaults would otherwise overwrite it.
 		if (LapTimeManager.WorldNumber == 4) {
 			if (LapTimeManager.LevelNumber == 3) {

@@ -54,7 +54,7 @@ public class CaterpillarScript : BaseCarScript
 	{
 		// The centre of mass comes from the marker's local position. Levels not listed below keep
 		// the values set in Awake.
-		Car.rigidbody2D.centerOfMass = (Vector2)CenterOfMass.transform.localPosition;
+		Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
 		if (LapTimeManager.WorldNumber == 4)
 		{
 			int num = LapTimeManager.LevelNumber;

@@ -15,9 +15,9 @@ public class CloudScript : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		float x = ((Component)this).transform.position.x - 0.01f;
-		Vector3 vector = ((Component)this).transform.position;
+		float x = transform.position.x - 0.01f;
+		Vector3 vector = transform.position;
 		vector.x = x;
-		((Component)this).transform.position = vector;
+		transform.position = vector;
 	}
 }

@@ -13,7 +13,7 @@ public class ColliderForCheckingForkliftScript : MonoBehaviour
 	public virtual void Start()
 	{
 		InitialYPosForLift = Lift.transform.position.y;
-		InitialYPosForThis = ((Component)this).transform.position.y;
+		InitialYPosForThis = transform.position.y;
 	}
 
 	/// <summary>
@@ -24,8 +24,8 @@ public class ColliderForCheckingForkliftScript : MonoBehaviour
 	{
 		float num = Lift.transform.position.y - InitialYPosForLift;
 		float num2 = InitialYPosForThis + num;
-		Vector3 vector = ((Component)this).transform.position;
+		Vector3 vector = transform.position;
 		vector.y = num2;
-		((Component)this).transform.position = vector;
+		transform.position = vector;
 	}
 }

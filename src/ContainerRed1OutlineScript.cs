@@ -22,7 +22,7 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 	{
 		// Needs a scene object named "LapTimeManager".
 		LapTimeManager = (LapTimeManagerScript)GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
-		SpriteRendererForItem = (SpriteRenderer)((Component)this).GetComponent(typeof(SpriteRenderer));
+		SpriteRendererForItem = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
 	}
 
 	public virtual void Start()
@@ -49,7 +49,7 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 				GameObject val = (GameObject)objectValue2;
 				// Matches by GameObject, so a child collider counts only if that child is listed
 				// itself.
-				if ((UnityEngine.Object)((Component)other).gameObject == (UnityEngine.Object)val)
+				if (other.gameObject == val)
 				{
 					// IndexOf returns the first match. A GameObject listed twice would leave its
 					// second flag never set, so each one must appear once.
@@ -77,7 +77,7 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 					objectValue2 = RuntimeServices.Coerce(objectValue2, typeof(GameObject));
 				}
 				GameObject val = (GameObject)objectValue2;
-				if ((UnityEngine.Object)((Component)other).gameObject == (UnityEngine.Object)val)
+				if (other.gameObject == val)
 				{
 					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(val)] = false;
 					UnityRuntimeServices.Update(enumerator, val);

@@ -125,8 +125,8 @@ public class CraneWithHookFlippedScript : BaseCarScript
 	public virtual void Update()
 	{
 		// Vector2 drops z, so the wire line is drawn at z = 0.
-		Vector2 vector = (Vector2)WireStartPosition.position;
-		Vector2 v = (Vector2)WireEndPosition.position;
+		Vector2 vector = WireStartPosition.position;
+		Vector2 v = WireEndPosition.position;
 		LRWire.SetPosition(0, vector);
 		LRWire.SetPosition(1, v);
 	}

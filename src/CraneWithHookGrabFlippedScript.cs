@@ -19,7 +19,7 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 	public virtual void Awake()
 	{
 		LapTimeManager = (LapTimeManagerScript)GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
-		ParentScript = (CraneWithHookFlippedScript)((Component)((Component)this).transform.parent).GetComponent(typeof(CraneWithHookFlippedScript));
+		ParentScript = (CraneWithHookFlippedScript)transform.parent.GetComponent(typeof(CraneWithHookFlippedScript));
 	}
 
 	public virtual void OnCollisionEnter2D(Collision2D other)
@@ -43,7 +43,7 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 			Vector2 point = item.point;
 			// The point is converted to the item's local space, so the joint keeps that grip point
 			// as the item moves.
-			Vector3 vector = ((Component)item.collider).transform.InverseTransformPoint(point);
+			Vector3 vector = item.collider.transform.InverseTransformPoint(point);
 			int layer = collision.gameObject.layer;
 			// Grabs only an item-layer body, outside the drop delay, with the button active, when
 			// nothing is held yet.
@@ -52,10 +52,10 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 				ParentScript.ItemIsGrabbed = true;
 				// The anchor (0, -1.35) is in Grab's local space.
 				HingeJoint2D val = (HingeJoint2D)ParentScript.Grab.gameObject.AddComponent("HingeJoint2D");
-				((AnchoredJoint2D)val).connectedBody = ((Component)item.collider).gameObject.rigidbody2D;
-				((AnchoredJoint2D)val).connectedAnchor = (Vector2)vector;
-				((AnchoredJoint2D)val).anchor = new Vector2(0f, -1.35f);
-				Item = ((Component)item.collider).gameObject;
+				val.connectedBody = item.collider.gameObject.rigidbody2D;
+				val.connectedAnchor = vector;
+				val.anchor = new Vector2(0f, -1.35f);
+				Item = item.collider.gameObject;
 				((BaseItemScript)Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = true;
 				LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = LapTimeManager.TouchManager.TextureGrabClosed;
 				// Saves the touch id so the press that grabbed does not release at once. Releasing
@@ -73,9 +73,9 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 			DropIsGoingOnForAMoment = true;
 			// GetComponent returns the first HingeJoint2D, so Grab should carry no other
 			// HingeJoint2D.
-			UnityEngine.Object.Destroy((HingeJoint2D)ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));
+			UnityEngine.Object.Destroy(ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));
 			// The item takes the grab's horizontal velocity and keeps its own vertical velocity.
-			float x = ((Component)this).rigidbody2D.velocity.x;
+			float x = rigidbody2D.velocity.x;
 			Vector2 velocity = Item.rigidbody2D.velocity;
 			velocity.x = x;
 			Item.rigidbody2D.velocity = velocity;
@@ -90,7 +90,7 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 
 	public virtual IEnumerator LetTheItemDropForAMoment()
 	{
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		DropIsGoingOnForAMoment = false;
 	}
 }

@@ -74,7 +74,7 @@ public class CraneWithHookGrabScript : MonoBehaviour
 		{
 			this.ParentScript.ItemIsGrabbed = false;
 			this.DropIsGoingOnForAMoment = true;
-			UnityEngine.Object.Destroy(((HingeJoint2D) this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D))));
+			UnityEngine.Object.Destroy(this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));
 			// The crate takes the hook's horizontal velocity and keeps its own vertical one.
 			float f1 = this.GetComponent<Rigidbody2D>().velocity.x;
 			Vector2 vector2 = this.Item.GetComponent<Rigidbody2D>().velocity;

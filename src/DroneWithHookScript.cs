@@ -70,7 +70,7 @@ public class DroneWithHookScript : MonoBehaviour
 		{
 			this.ParentScript.ItemIsGrabbed = false;
 			this.DropIsGoingOnForAMoment = true;
-			UnityEngine.Object.Destroy(((HingeJoint2D) this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D))));
+			UnityEngine.Object.Destroy(this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));
 			// The crate is given the hook's horizontal velocity, and its vertical velocity is
 			// kept.
 			float f1 = this.GetComponent<Rigidbody2D>().velocity.x;

@@ -110,12 +110,12 @@ public class DualWireCraneScript : MonoBehaviour
 	public virtual void Update()
 	{
 		// Vector2 drops z, so both lines are drawn at z = 0 whatever the transforms' depth.
-		Vector2 vector = (Vector2)WireStartPosition1.position;
-		Vector2 v = (Vector2)WireEndPosition1.position;
+		Vector2 vector = WireStartPosition1.position;
+		Vector2 v = WireEndPosition1.position;
 		LRWire1.SetPosition(0, vector);
 		LRWire1.SetPosition(1, v);
-		vector = (Vector2)WireStartPosition2.position;
-		v = (Vector2)WireEndPosition2.position;
+		vector = WireStartPosition2.position;
+		v = WireEndPosition2.position;
 		LRWire2.SetPosition(0, vector);
 		LRWire2.SetPosition(1, v);
 	}
@@ -125,7 +125,7 @@ public class DualWireCraneScript : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LetTheItemDropForAMoment()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		DropIsGoingOnForAMoment = false;
 	}
 }

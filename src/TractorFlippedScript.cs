@@ -26,9 +26,9 @@ public class TractorFlippedScript : BaseCarScript {
     public override void Awake() {
         base.Awake();
         Id = 23;
-        TopSpeed = (float)6;
-        Torque = (int)110;
-        BrakeForce = (float)0.8;
+        TopSpeed = 6;
+        Torque = 110;
+        BrakeForce = 0.8f;
         CameraTarget = Car;
         hingeArm = (HingeJoint2D)Arm.GetComponent(typeof(HingeJoint2D));
         hingeGrab = (HingeJoint2D)Grab.GetComponent(typeof(HingeJoint2D));
@@ -36,7 +36,7 @@ public class TractorFlippedScript : BaseCarScript {
     public override void Start() {
         // The centre of mass is taken from a child marker's local position, so moving that marker
         // in the scene changes handling without touching code.
-        Car.rigidbody2D.centerOfMass = ((Vector2)(CenterOfMass.transform.localPosition));
+        Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
     }
     /// <summary>
     /// Input is read every physics step; when input is disabled all motors are zeroed each step
@@ -73,41 +73,41 @@ public class TractorFlippedScript : BaseCarScript {
                 // JointMotor2D is a struct: it must be copied out, changed and assigned back to
                 // the hinge, or the joint ignores the change.
                 var motorArm = hingeArm.motor;
-                motorArm.motorSpeed = (float)armSpeed;
+                motorArm.motorSpeed = armSpeed;
                 hingeArm.motor = motorArm;
             }
             // If both arm buttons are held, this later assignment wins and the arm moves down.
             if (ArmDown) {
-                var armSpeed2 = -20;
-                var motorArm2 = hingeArm.motor;
-                motorArm2.motorSpeed = (float)armSpeed2;
-                hingeArm.motor = motorArm2;
+                var armSpeed = -20;
+                var motorArm = hingeArm.motor;
+                motorArm.motorSpeed = armSpeed;
+                hingeArm.motor = motorArm;
             }
             if (!ArmUp && !ArmDown) {
-                var armSpeed3 = 0;
-                var motorArm3 = hingeArm.motor;
-                motorArm3.motorSpeed = (float)armSpeed3;
-                hingeArm.motor = motorArm3;
+                var armSpeed = 0;
+                var motorArm = hingeArm.motor;
+                motorArm.motorSpeed = armSpeed;
+                hingeArm.motor = motorArm;
             }
             if (GrabUp) {
                 var grabSpeed = 35;
                 var motorGrab = hingeGrab.motor;
-                motorGrab.motorSpeed = (float)grabSpeed;
+                motorGrab.motorSpeed = grabSpeed;
                 hingeGrab.motor = motorGrab;
             }
             // Grab up and down use unequal speeds, 35 and -25, so the grabber closes and opens at
             // different rates.
             if (GrabDown) {
-                var grabSpeed2 = -25;
-                var motorGrab2 = hingeGrab.motor;
-                motorGrab2.motorSpeed = (float)grabSpeed2;
-                hingeGrab.motor = motorGrab2;
+                var grabSpeed = -25;
+                var motorGrab = hingeGrab.motor;
+                motorGrab.motorSpeed = grabSpeed;
+                hingeGrab.motor = motorGrab;
             }
             if (!GrabUp && !GrabDown) {
-                var grabSpeed3 = 0;
-                var motorGrab3 = hingeGrab.motor;
-                motorGrab3.motorSpeed = (float)grabSpeed3;
-                hingeGrab.motor = motorGrab3;
+                var grabSpeed = 0;
+                var motorGrab = hingeGrab.motor;
+                motorGrab.motorSpeed = grabSpeed;
+                hingeGrab.motor = motorGrab;
             }
         } else {
             if (!InputEnabled) {
@@ -123,11 +123,11 @@ public class TractorFlippedScript : BaseCarScript {
         base.DisableAllMovements();
         var armSpeed = 0;
         var motorArm = hingeArm.motor;
-        motorArm.motorSpeed = (float)armSpeed;
+        motorArm.motorSpeed = armSpeed;
         hingeArm.motor = motorArm;
         var grabSpeed = 0;
         var motorGrab = hingeGrab.motor;
-        motorGrab.motorSpeed = (float)grabSpeed;
+        motorGrab.motorSpeed = grabSpeed;
         hingeGrab.motor = motorGrab;
     }
     /// <summary>

@@ -22,17 +22,16 @@ public class TractorScript : BaseCarScript {
     private HingeJoint2D hingeGrab;
     public TractorScript() {}
     /// <summary>
-    /// Defaults for every level; Start may lower them for specific levels. ArmSpeed and GrabSpeed
-    /// are stored as floats though cast from ints.
+    /// Defaults for every level; Start may lower them for specific levels.
     /// </summary>
     public override void Awake() {
         base.Awake();
         Id = 10;
-        TopSpeed = (float)6;
-        Torque = (int)110;
-        BrakeForce = (float)0.8;
-        ArmSpeed = (int)20;
-        GrabSpeed = (int)30;
+        TopSpeed = 6;
+        Torque = 110;
+        BrakeForce = 0.8f;
+        ArmSpeed = 20;
+        GrabSpeed = 30;
         CameraTarget = Car;
         hingeArm = (HingeJoint2D)Arm.GetComponent(typeof(HingeJoint2D));
         hingeGrab = (HingeJoint2D)Grab.GetComponent(typeof(HingeJoint2D));
@@ -41,17 +40,17 @@ public class TractorScript : BaseCarScript {
     /// Per-level overrides run in Start, after every Awake, so they replace the Awake defaults.
     /// </summary>
     public override void Start() {
-        Car.rigidbody2D.centerOfMass = ((Vector2)(CenterOfMass.transform.localPosition));
+        Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
         // Only world 6 level 9 is retuned, to a slower and weaker tractor with slower arm and
         // grabber; all other levels keep the Awake values.
         if (LapTimeManager.WorldNumber == 6) {
             switch (LapTimeManager.LevelNumber) {
             case 9:
-                TopSpeed = (float)5;
-                Torque = (int)100;
-                BrakeForce = (float)0.75;
-                ArmSpeed = (int)16;
-                GrabSpeed = (int)24;
+                TopSpeed = 5;
+                Torque = 100;
+                BrakeForce = 0.75f;
+                ArmSpeed = 16;
+                GrabSpeed = 24;
                 break;
             default:
                 break;
@@ -91,16 +90,16 @@ public class TractorScript : BaseCarScript {
             }
             // When both arm buttons are held, down is applied last and wins.
             if (ArmDown) {
-                var armSpeed2 = ArmSpeed;
-                var motorArm2 = hingeArm.motor;
-                motorArm2.motorSpeed = armSpeed2;
-                hingeArm.motor = motorArm2;
+                var armSpeed = ArmSpeed;
+                var motorArm = hingeArm.motor;
+                motorArm.motorSpeed = armSpeed;
+                hingeArm.motor = motorArm;
             }
             if (!ArmUp && !ArmDown) {
-                var armSpeed3 = 0;
-                var motorArm3 = hingeArm.motor;
-                motorArm3.motorSpeed = (float)armSpeed3;
-                hingeArm.motor = motorArm3;
+                var armSpeed = 0;
+                var motorArm = hingeArm.motor;
+                motorArm.motorSpeed = armSpeed;
+                hingeArm.motor = motorArm;
             }
             if (GrabUp) {
                 var grabSpeed = -GrabSpeed;
@@ -109,18 +108,18 @@ public class TractorScript : BaseCarScript {
                 hingeGrab.motor = motorGrab;
             }
             if (GrabDown) {
-                var grabSpeed2 = GrabSpeed;
-                var motorGrab2 = hingeGrab.motor;
-                motorGrab2.motorSpeed = grabSpeed2;
-                hingeGrab.motor = motorGrab2;
+                var grabSpeed = GrabSpeed;
+                var motorGrab = hingeGrab.motor;
+                motorGrab.motorSpeed = grabSpeed;
+                hingeGrab.motor = motorGrab;
             }
             // No grab button held stops the grabber motor, so it does not keep drifting between
             // frames.
             if (!GrabUp && !GrabDown) {
-                var grabSpeed3 = 0;
-                var motorGrab3 = hingeGrab.motor;
-                motorGrab3.motorSpeed = (float)grabSpeed3;
-                hingeGrab.motor = motorGrab3;
+                var grabSpeed = 0;
+                var motorGrab = hingeGrab.motor;
+                motorGrab.motorSpeed = grabSpeed;
+                hingeGrab.motor = motorGrab;
             }
         } else {
             if (!InputEnabled) {
@@ -135,11 +134,11 @@ public class TractorScript : BaseCarScript {
         base.DisableAllMovements();
         var armSpeed = 0;
         var motorArm = hingeArm.motor;
-        motorArm.motorSpeed = (float)armSpeed;
+        motorArm.motorSpeed = armSpeed;
         hingeArm.motor = motorArm;
         var grabSpeed = 0;
         var motorGrab = hingeGrab.motor;
-        motorGrab.motorSpeed = (float)grabSpeed;
+        motorGrab.motorSpeed = grabSpeed;
         hingeGrab.motor = motorGrab;
     }
     public override void Update() {

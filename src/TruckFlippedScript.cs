@@ -14,9 +14,9 @@ public class TruckFlippedScript : BaseCarScript {
     public override void Awake() {
         base.Awake();
         Id = 24;
-        TopSpeed = (float)7.5;
-        Torque = (int)60;
-        BrakeForce = (float)0.85;
+        TopSpeed = 7.5f;
+        Torque = 60;
+        BrakeForce = 0.85f;
         CameraTarget = Car;
     }
     /// <summary>
@@ -24,11 +24,11 @@ public class TruckFlippedScript : BaseCarScript {
     /// from Awake.
     /// </summary>
     public override void Start() {
-        Car.rigidbody2D.centerOfMass = ((Vector2)(CenterOfMass.transform.localPosition));
+        Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
         if (LapTimeManager.WorldNumber == 4) {
             switch (LapTimeManager.LevelNumber) {
             case 12:
-                Torque = (int)50;
+                Torque = 50;
                 break;
             default:
                 break;
@@ -36,7 +36,7 @@ public class TruckFlippedScript : BaseCarScript {
         } else if (LapTimeManager.WorldNumber == 9) {
             switch (LapTimeManager.LevelNumber) {
             case 8:
-                Torque = (int)150;
+                Torque = 150;
                 break;
             default:
                 break;

@@ -16,9 +16,9 @@ public class TruckScript : BaseCarScript {
     public override void Awake() {
         base.Awake();
         Id = 11;
-        TopSpeed = (float)7.5;
-        Torque = (int)70;
-        BrakeForce = (float)0.875;
+        TopSpeed = 7.5f;
+        Torque = 70;
+        BrakeForce = 0.875f;
         CameraTarget = Car;
     }
     /// <summary>
@@ -26,11 +26,11 @@ public class TruckScript : BaseCarScript {
     /// and 0.875.
     /// </summary>
     public override void Start() {
-        Car.rigidbody2D.centerOfMass = ((Vector2)(CenterOfMass.transform.localPosition));
+        Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
         if (LapTimeManager.WorldNumber == 1) {
             switch (LapTimeManager.LevelNumber) {
             case 2:
-                Torque = (int)60;
+                Torque = 60;
                 break;
             default:
                 break;
@@ -38,7 +38,7 @@ public class TruckScript : BaseCarScript {
         } else if (LapTimeManager.WorldNumber == 3) {
             switch (LapTimeManager.LevelNumber) {
             case 12:
-                Torque = (int)100;
+                Torque = 100;
                 break;
             default:
                 break;
@@ -46,7 +46,7 @@ public class TruckScript : BaseCarScript {
         } else if (LapTimeManager.WorldNumber == 5) {
             switch (LapTimeManager.LevelNumber) {
             case 6:
-                Torque = (int)50;
+                Torque = 50;
                 break;
             default:
                 break;
@@ -54,7 +54,7 @@ public class TruckScript : BaseCarScript {
         } else if (LapTimeManager.WorldNumber == 7) {
             switch (LapTimeManager.LevelNumber) {
             case 1:
-                Torque = (int)75;
+                Torque = 75;
                 break;
             default:
                 break;
@@ -62,11 +62,11 @@ public class TruckScript : BaseCarScript {
         } else if (LapTimeManager.WorldNumber == 9) {
             switch (LapTimeManager.LevelNumber) {
             case 5:
-                Torque = (int)50;
-                BrakeForce = (float)0.9;
+                Torque = 50;
+                BrakeForce = 0.9f;
                 break;
             case 6:
-                Torque = (int)100;
+                Torque = 100;
                 break;
             default:
                 break;
@@ -93,7 +93,7 @@ public class TruckScript : BaseCarScript {
                     LockWheels(false);
                     // A token torque of 1 after unlocking the wheels, likely to wake the wheels
                     // from rest.
-                    AddTorqueToWheels((float)1);
+                    AddTorqueToWheels(1);
                     LapTimeManager.TouchManager.BtnHandbrakeSourceImage.sprite = LapTimeManager.TouchManager.TextureHandbrakeOff;
                     TouchIdCheckHandbrake = LapTimeManager.TouchManager.TouchIdHandbrake;
                 }

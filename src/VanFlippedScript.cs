@@ -37,11 +37,11 @@ public class VanFlippedScript : BaseCarScript
             Right = LapTimeManager.TouchManager.BtnRightTouched;
             // Torque is only added while horizontal speed is under TopSpeed in that direction;
             // Left pushes toward negative x with positive torque.
-            if (Left && !(base.rb.velocity.x <= -((float) base.TopSpeed)))
+            if (Left && !(base.rb.velocity.x <= -base.TopSpeed))
             {
                 base.AddTorqueToWheels(base.Torque);
             }
-            if (Right && !(base.rb.velocity.x >= (float) base.TopSpeed))
+            if (Right && !(base.rb.velocity.x >= base.TopSpeed))
             {
                 base.AddTorqueToWheels(-base.Torque);
             }
@@ -71,7 +71,7 @@ public class VanFlippedScript : BaseCarScript
     {
         // Center of mass is taken from the CenterOfMass child's local position, so that child must
         // sit directly under the car body.
-        base.Car.rigidbody2D.centerOfMass = (Vector2) base.CenterOfMass.transform.localPosition;
+        base.Car.rigidbody2D.centerOfMass = base.CenterOfMass.transform.localPosition;
     }
 
     public override void Update()

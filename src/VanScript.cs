@@ -34,11 +34,11 @@ public class VanScript : BaseCarScript
         {
             Left = LapTimeManager.TouchManager.BtnLeftTouched;
             Right = LapTimeManager.TouchManager.BtnRightTouched;
-            if (Left && !(base.rb.velocity.x <= -((float) base.TopSpeed)))
+            if (Left && !(base.rb.velocity.x <= -base.TopSpeed))
             {
                 base.AddTorqueToWheels(base.Torque);
             }
-            if (Right && !(base.rb.velocity.x >= (float) base.TopSpeed))
+            if (Right && !(base.rb.velocity.x >= base.TopSpeed))
             {
                 base.AddTorqueToWheels(-base.Torque);
             }
@@ -65,7 +65,7 @@ public class VanScript : BaseCarScript
 
     public override void Start()
     {
-        base.Car.rigidbody2D.centerOfMass = (Vector2) base.CenterOfMass.transform.localPosition;
+        base.Car.rigidbody2D.centerOfMass = base.CenterOfMass.transform.localPosition;
     }
 
     public override void Update()
