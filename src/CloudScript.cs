@@ -15,9 +15,8 @@ public class CloudScript : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		float x = transform.position.x - 0.01f;
-		Vector3 vector = transform.position;
-		vector.x = x;
-		transform.position = vector;
+		Vector3 position = transform.position;
+		position.x = transform.position.x - 0.01f;
+		transform.position = position;
 	}
 }

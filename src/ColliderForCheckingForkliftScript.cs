@@ -22,10 +22,9 @@ public class ColliderForCheckingForkliftScript : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		float num = Lift.transform.position.y - InitialYPosForLift;
-		float num2 = InitialYPosForThis + num;
-		Vector3 vector = transform.position;
-		vector.y = num2;
-		transform.position = vector;
+		float liftRise = Lift.transform.position.y - InitialYPosForLift;
+		Vector3 position = transform.position;
+		position.y = InitialYPosForThis + liftRise;
+		transform.position = position;
 	}
 }

@@ -35,26 +35,25 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay2D(Collider2D other)
 	{
-		int num = LapTimeManager.LevelNumber;
-		if (num == 5)
+		if (LapTimeManager.LevelNumber == 5)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(CorrespondingItemScript.ListOfColliders);
 			while (enumerator.MoveNext())
 			{
-				object objectValue2 = enumerator.Current;
-				if (!(objectValue2 is GameObject))
+				object element = enumerator.Current;
+				if (!(element is GameObject))
 				{
-					objectValue2 = RuntimeServices.Coerce(objectValue2, typeof(GameObject));
+					element = RuntimeServices.Coerce(element, typeof(GameObject));
 				}
-				GameObject val = (GameObject)objectValue2;
+				GameObject colliderObject = (GameObject)element;
 				// Matches by GameObject, so a child collider counts only if that child is listed
 				// itself.
-				if (other.gameObject == val)
+				if (other.gameObject == colliderObject)
 				{
 					// IndexOf returns the first match. A GameObject listed twice would leave its
 					// second flag never set, so each one must appear once.
-					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(val)] = true;
-					UnityRuntimeServices.Update(enumerator, val);
+					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(colliderObject)] = true;
+					UnityRuntimeServices.Update(enumerator, colliderObject);
 				}
 			}
 		}
@@ -65,22 +64,21 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerExit2D(Collider2D other)
 	{
-		int num = LapTimeManager.LevelNumber;
-		if (num == 5)
+		if (LapTimeManager.LevelNumber == 5)
 		{
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(CorrespondingItemScript.ListOfColliders);
 			while (enumerator.MoveNext())
 			{
-				object objectValue2 = enumerator.Current;
-				if (!(objectValue2 is GameObject))
+				object element = enumerator.Current;
+				if (!(element is GameObject))
 				{
-					objectValue2 = RuntimeServices.Coerce(objectValue2, typeof(GameObject));
+					element = RuntimeServices.Coerce(element, typeof(GameObject));
 				}
-				GameObject val = (GameObject)objectValue2;
-				if (other.gameObject == val)
+				GameObject colliderObject = (GameObject)element;
+				if (other.gameObject == colliderObject)
 				{
-					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(val)] = false;
-					UnityRuntimeServices.Update(enumerator, val);
+					CorrespondingItemScript.ListOfTriggerBooleans[CorrespondingItemScript.ListOfColliders.IndexOf(colliderObject)] = false;
+					UnityRuntimeServices.Update(enumerator, colliderObject);
 				}
 			}
 		}
@@ -88,8 +86,7 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = LapTimeManager.LevelNumber;
-		if (num == 5)
+		if (LapTimeManager.LevelNumber == 5)
 		{
 			// Checked every frame. IsInside mirrors the outline state, and alpha stays 0.5 in both
 			// states.
@@ -97,19 +94,17 @@ public class ContainerRed1OutlineScript : MonoBehaviour
 			{
 				CorrespondingItemScript.IsInside = true;
 				SpriteRendererForItem.sprite = SpriteGreen;
-				float a = 0.5f;
 				Color color = SpriteRendererForItem.color;
-				color.a = a;
+				color.a = 0.5f;
 				SpriteRendererForItem.color = color;
 			}
 			else
 			{
 				CorrespondingItemScript.IsInside = false;
 				SpriteRendererForItem.sprite = SpriteOriginal;
-				float a2 = 0.5f;
-				Color color2 = SpriteRendererForItem.color;
-				color2.a = a2;
-				SpriteRendererForItem.color = color2;
+				Color color = SpriteRendererForItem.color;
+				color.a = 0.5f;
+				SpriteRendererForItem.color = color;
 			}
 		}
 	}

@@ -34,23 +34,22 @@ public class CrateTNTOutlineScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay2D(Collider2D other)
 	{
-		int num = this.LapTimeManager.LevelNumber;
-		if (num == 11)
+		if (this.LapTimeManager.LevelNumber == 11)
 		{
-			GameObject gameObject;
+			GameObject colliderObject;
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.CorrespondingItemScript.ListOfColliders);
 			while (enumerator.MoveNext())
 			{
-				object o = enumerator.Current;
-				if (!(o is GameObject))
+				object element = enumerator.Current;
+				if (!(element is GameObject))
 				{
-					o = RuntimeServices.Coerce(o, typeof(GameObject));
+					element = RuntimeServices.Coerce(element, typeof(GameObject));
 				}
-				gameObject = (GameObject) o;
-				if (other.gameObject == gameObject)
+				colliderObject = (GameObject) element;
+				if (other.gameObject == colliderObject)
 				{
-					this.CorrespondingItemScript.ListOfTriggerBooleans[this.CorrespondingItemScript.ListOfColliders.IndexOf(gameObject)] = true;
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					this.CorrespondingItemScript.ListOfTriggerBooleans[this.CorrespondingItemScript.ListOfColliders.IndexOf(colliderObject)] = true;
+					UnityRuntimeServices.Update(enumerator, colliderObject);
 				}
 			}
 		}
@@ -61,23 +60,22 @@ public class CrateTNTOutlineScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerExit2D(Collider2D other)
 	{
-		int num = this.LapTimeManager.LevelNumber;
-		if (num == 11)
+		if (this.LapTimeManager.LevelNumber == 11)
 		{
-			GameObject gameObject;
+			GameObject colliderObject;
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.CorrespondingItemScript.ListOfColliders);
 			while (enumerator.MoveNext())
 			{
-				object o = enumerator.Current;
-				if (!(o is GameObject))
+				object element = enumerator.Current;
+				if (!(element is GameObject))
 				{
-					o = RuntimeServices.Coerce(o, typeof(GameObject));
+					element = RuntimeServices.Coerce(element, typeof(GameObject));
 				}
-				gameObject = (GameObject) o;
-				if (other.gameObject == gameObject)
+				colliderObject = (GameObject) element;
+				if (other.gameObject == colliderObject)
 				{
-					this.CorrespondingItemScript.ListOfTriggerBooleans[this.CorrespondingItemScript.ListOfColliders.IndexOf(gameObject)] = false;
-					UnityRuntimeServices.Update(enumerator, gameObject);
+					this.CorrespondingItemScript.ListOfTriggerBooleans[this.CorrespondingItemScript.ListOfColliders.IndexOf(colliderObject)] = false;
+					UnityRuntimeServices.Update(enumerator, colliderObject);
 				}
 			}
 		}
@@ -85,8 +83,7 @@ public class CrateTNTOutlineScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = this.LapTimeManager.LevelNumber;
-		if (num == 11)
+		if (this.LapTimeManager.LevelNumber == 11)
 		{
 			Color color;
 			// The item is inside only while every flag is true, meaning all its listed colliders

@@ -41,9 +41,8 @@ public class TrailerBackDoorScript : MonoBehaviour
                 if (HJBackDoor.jointAngle > (HJBackDoor.limits.max - 3f))
                 {
                     closed = true;
-                    float max = HJBackDoor.limits.max - 5f;
                     JointAngleLimits2D limits = HJBackDoor.limits;
-                    limits.min = max;
+                    limits.min = HJBackDoor.limits.max - 5f;
                     HJBackDoor.limits = limits;
                     HJBackDoor.useMotor = true;
                 }
@@ -53,10 +52,9 @@ public class TrailerBackDoorScript : MonoBehaviour
             else if ((backDoorType == BackDoorType.Flipped) && (HJBackDoor.jointAngle < (HJBackDoor.limits.min + 3f)))
             {
                 closed = true;
-                float num4 = HJBackDoor.limits.min + 5f;
-                JointAngleLimits2D limits2 = HJBackDoor.limits;
-                limits2.max = num4;
-                HJBackDoor.limits = limits2;
+                JointAngleLimits2D limits = HJBackDoor.limits;
+                limits.max = HJBackDoor.limits.min + 5f;
+                HJBackDoor.limits = limits;
                 HJBackDoor.useMotor = true;
             }
         }

@@ -40,39 +40,38 @@ public class UIManagerLevels : MonoBehaviour
         // Best-time keys are 1-based ("BestTimeWorld2Level1"), while the lock loop below counts
         // from 0.
         int index = 1;
-        float item = 0f;
+        float bestTime = 0f;
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ListOfLevelBtns);
         while (enumerator.MoveNext())
         {
-            object obj2 = enumerator.Current;
-            if (!(obj2 is Button))
+            object element = enumerator.Current;
+            if (!(element is Button))
             {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Button));
+                element = RuntimeServices.Coerce(element, typeof(Button));
             }
-            Button current = (Button) obj2;
-            item = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestTime", "World"), WorldNumber), "Level"), index), 0f);
+            Button current = (Button) element;
+            bestTime = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestTime", "World"), WorldNumber), "Level"), index), 0f);
             // ListOfLevelBestTimes is appended to, not cleared, so any entries set in the
             // Inspector are also added into the total time.
-            ListOfLevelBestTimes.Add(item);
+            ListOfLevelBestTimes.Add(bestTime);
             index++;
         }
-        int num2 = 0;
+        int buttonIndex = 0;
         IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(ListOfLevelBtns);
         while (enumerator2.MoveNext())
         {
-            object obj3 = enumerator2.Current;
-            if (!(obj3 is Button))
+            object element = enumerator2.Current;
+            if (!(element is Button))
             {
-                obj3 = RuntimeServices.Coerce(obj3, typeof(Button));
+                element = RuntimeServices.Coerce(element, typeof(Button));
             }
-            Button current = (Button) obj3;
-            // num2 is 0-based, so with HighestLevelPassed = 3 buttons 0 to 3 (levels 1 to 4) stay
-            // open and level 4 is the next one to play.
-            if (num2 > HighestLevelPassed)
+            Button current = (Button) element;
+            // buttonIndex is 0-based, so with HighestLevelPassed = 3 buttons 0 to 3 (levels 1 to 4)
+            // stay open and level 4 is the next one to play.
+            if (buttonIndex > HighestLevelPassed)
             {
-                float num3 = 0.5f;
                 Color color = current.GetComponent<Image>().color;
-                color.a = num3;
+                color.a = 0.5f;
                 current.GetComponent<Image>().color = color;
                 UnityRuntimeServices.Update(enumerator2, current);
                 current.interactable = false;
@@ -86,56 +85,56 @@ public class UIManagerLevels : MonoBehaviour
             }
             else
             {
-                // num2 + 1 converts the 0-based button index to the 1-based level number used in
-                // the best-time key.
-                current.gameObject.transform.GetChild(1).GetComponent<Text>().text = this.GetBestTimeString(WorldNumber, num2 + 1);
+                // buttonIndex + 1 converts the 0-based button index to the 1-based level number used
+                // in the best-time key.
+                current.gameObject.transform.GetChild(1).GetComponent<Text>().text = this.GetBestTimeString(WorldNumber, buttonIndex + 1);
                 UnityRuntimeServices.Update(enumerator2, current);
             }
-            num2++;
+            buttonIndex++;
         }
         TxtTotalTime.text = RuntimeServices.op_Addition("Total time: ", this.GetTotalTimeDigitsString());
     }
 
-    public virtual string GetBestTimeString(int worldInd, int levelInd)
+    public virtual string GetBestTimeString(int worldNumber, int levelNumber)
     {
         // A level with no saved best time reads as 0 and formats as "0:00:0".
-        float num = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestTime", "World"), worldInd), "Level"), levelInd), 0f);
+        float bestTime = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("BestTime", "World"), worldNumber), "Level"), levelNumber), 0f);
         // Best time is stored as float seconds; e.g. 75.34 gives minutes 1, seconds 15, tens digit
         // 1, units digit 5.
-        int num2 = (int) (num / 60f);
-        int num3 = (int) (num % 60f);
-        int num4 = num3 / 10;
-        int num5 = num3 % 10;
+        int minutes = (int) (bestTime / 60f);
+        int seconds = (int) (bestTime % 60f);
+        int secondsTens = seconds / 10;
+        int secondsUnits = seconds % 10;
         // Tenths come from the fractional part: 75.34*10 = 753.4, mod 10 = 3.4, cut to its whole
         // digit "3", so 75.34 shows as "1:15:3" and 75.96 as "1:15:9".
-        float num6 = num;
-        num6 *= 10f;
-        num6 %= 10f;
-        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num2.ToString(), ":"), num4.ToString()), num5.ToString()), ":"), ((int) num6).ToString());
+        float tenths = bestTime;
+        tenths *= 10f;
+        tenths %= 10f;
+        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(minutes.ToString(), ":"), secondsTens.ToString()), secondsUnits.ToString()), ":"), ((int) tenths).ToString());
     }
 
     public virtual string GetTotalTimeDigitsString()
     {
         int index = 0;
-        float num2 = 0f;
+        float totalTime = 0f;
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ListOfLevelBestTimes);
         while (enumerator.MoveNext())
         {
             // The enumerator only counts the steps; values are read by index, so the list must not
             // change while summing.
-            num2 += ListOfLevelBestTimes[index];
+            totalTime += ListOfLevelBestTimes[index];
             index++;
         }
         // Same split as GetBestTimeString: a 605.5 second total gives "10:05:5"; minutes are not
         // wrapped into hours.
-        int num4 = (int) (num2 / 60f);
-        int num5 = (int) (num2 % 60f);
-        int num6 = num5 / 10;
-        int num7 = num5 % 10;
-        float num8 = num2;
-        num8 *= 10f;
-        num8 %= 10f;
-        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(num4.ToString(), ":"), num6.ToString()), num7.ToString()), ":"), ((int) num8).ToString());
+        int minutes = (int) (totalTime / 60f);
+        int seconds = (int) (totalTime % 60f);
+        int secondsTens = seconds / 10;
+        int secondsUnits = seconds % 10;
+        float tenths = totalTime;
+        tenths *= 10f;
+        tenths %= 10f;
+        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(minutes.ToString(), ":"), secondsTens.ToString()), secondsUnits.ToString()), ":"), ((int) tenths).ToString());
     }
 
     public virtual void BtnBackPressed()

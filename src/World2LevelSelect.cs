@@ -23,21 +23,20 @@ public class World2LevelSelect : MonoBehaviour
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ListOfLevelBtns);
         while (enumerator.MoveNext())
         {
-            object obj2 = enumerator.Current;
-            if (!(obj2 is Button))
+            object element = enumerator.Current;
+            if (!(element is Button))
             {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Button));
+                element = RuntimeServices.Coerce(element, typeof(Button));
             }
-            Button current = (Button) obj2;
+            Button current = (Button) element;
             // Index is 0-based, so buttons up to and including HighestLevelPassed stay playable;
             // with nothing saved only the first button is open.
             if (index > HighestLevelPassed)
             {
                 // Locked buttons are shown at half alpha and made non-interactable; nothing here
                 // sets them back, so this relies on the scene being reloaded.
-                float num2 = 0.5f;
                 Color color = current.GetComponent<Image>().color;
-                color.a = num2;
+                color.a = 0.5f;
                 current.GetComponent<Image>().color = color;
                 // Writes the element back through the runtime enumerator after changing it.
                 UnityRuntimeServices.Update(enumerator, current);

@@ -23,17 +23,16 @@ public class World4LevelSelect : MonoBehaviour
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(ListOfLevelBtns);
         while (enumerator.MoveNext())
         {
-            object obj2 = enumerator.Current;
-            if (!(obj2 is Button))
+            object element = enumerator.Current;
+            if (!(element is Button))
             {
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Button));
+                element = RuntimeServices.Coerce(element, typeof(Button));
             }
-            Button current = (Button) obj2;
+            Button current = (Button) element;
             if (index > HighestLevelPassed)
             {
-                float num2 = 0.5f;
                 Color color = current.GetComponent<Image>().color;
-                color.a = num2;
+                color.a = 0.5f;
                 current.GetComponent<Image>().color = color;
                 UnityRuntimeServices.Update(enumerator, current);
                 current.interactable = false;

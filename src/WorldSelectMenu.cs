@@ -14,11 +14,11 @@ public class WorldSelectMenu : MonoBehaviour
         Application.LoadLevel("MenuMain");
     }
 
-    public virtual void BtnSelectWorld(int levelNumber)
+    public virtual void BtnSelectWorld(int worldNumber)
     {
         LoadingScreen.Show();
         // Scene name is "MenuWorld" plus the number, e.g. 3 loads "MenuWorld3".
-        Application.LoadLevel(RuntimeServices.op_Addition("MenuWorld", levelNumber));
+        Application.LoadLevel(RuntimeServices.op_Addition("MenuWorld", worldNumber));
     }
 
     public virtual void Main()
