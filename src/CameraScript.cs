@@ -38,7 +38,7 @@ public class CameraScript : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		// Nothing happens until SetCamera gives a target.
-		if (!(!Target))
+		if (Target)
 		{
 			if (!CameraIsShaking)
 			{
@@ -47,9 +47,8 @@ public class CameraScript : MonoBehaviour
 				// Moves a fraction of the gap each frame: with damping 2.5 and deltaTime 0.02, 5%
 				// of the way to targetX.
 				currentX = Mathf.Lerp(currentX, targetX, xDistanceDamping * Time.deltaTime);
-				float newX = currentX;
 				Vector3 xPosition = transform.position;
-				xPosition.x = newX;
+				xPosition.x = currentX;
 				transform.position = xPosition;
 				float currentSize = Camera.main.orthographicSize;
 				float targetSize = OrthographicSize;
@@ -62,10 +61,10 @@ public class CameraScript : MonoBehaviour
 				// Cars with Id 3 or 16 get per-world and per-level height caps; every other car is
 				// capped at 8. This reads CurrentlyActiveAndInputEnabledCarScript every frame, so
 				// it must not be null while a target is set.
-				if (!(LapTimeManager.CurrentlyActiveAndInputEnabledCarScript.Id != 3 && 
-					LapTimeManager.CurrentlyActiveAndInputEnabledCarScript.Id != 16))
+				if (LapTimeManager.CurrentlyActiveAndInputEnabledCarScript.Id == 3 ||
+					LapTimeManager.CurrentlyActiveAndInputEnabledCarScript.Id == 16)
 				{
-					if (!(LapTimeManager.WorldNumber != 1))
+					if (LapTimeManager.WorldNumber == 1)
 					{
 						if (LapTimeManager.LevelNumber == 11)
 						{
@@ -81,14 +80,14 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 2))
+					else if (LapTimeManager.WorldNumber == 2)
 					{
 						if (!(transform.position.y <= 8))
 						{
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 3))
+					else if (LapTimeManager.WorldNumber == 3)
 					{
 						if (LapTimeManager.LevelNumber == 10)
 						{
@@ -102,7 +101,7 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 4))
+					else if (LapTimeManager.WorldNumber == 4)
 					{
 						if (LapTimeManager.LevelNumber == 5)
 						{
@@ -116,7 +115,7 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 5))
+					else if (LapTimeManager.WorldNumber == 5)
 					{
 						if (LapTimeManager.LevelNumber == 5)
 						{
@@ -125,7 +124,7 @@ public class CameraScript : MonoBehaviour
 								targetY = 11;
 							}
 						}
-						else if (!(LapTimeManager.LevelNumber != 9))
+						else if (LapTimeManager.LevelNumber == 9)
 						{
 							if (!(transform.position.y <= 11))
 							{
@@ -137,7 +136,7 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 6))
+					else if (LapTimeManager.WorldNumber == 6)
 					{
 						if (LapTimeManager.LevelNumber == 5)
 						{
@@ -146,7 +145,7 @@ public class CameraScript : MonoBehaviour
 								targetY = 4.5f;
 							}
 						}
-						else if (!(LapTimeManager.LevelNumber != 12))
+						else if (LapTimeManager.LevelNumber == 12)
 						{
 							if (!(transform.position.y <= 4.5f))
 							{
@@ -158,7 +157,7 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 7))
+					else if (LapTimeManager.WorldNumber == 7)
 					{
 						if (LapTimeManager.LevelNumber == 4)
 						{
@@ -181,7 +180,7 @@ public class CameraScript : MonoBehaviour
 								targetY = 4;
 							}
 						}
-						else if (!(LapTimeManager.LevelNumber != 11))
+						else if (LapTimeManager.LevelNumber == 11)
 						{
 							if (!(transform.position.y <= 4))
 							{
@@ -193,7 +192,7 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 8))
+					else if (LapTimeManager.WorldNumber == 8)
 					{
 						if (LapTimeManager.LevelNumber == 7)
 						{
@@ -202,7 +201,7 @@ public class CameraScript : MonoBehaviour
 								targetY = 4.5f;
 							}
 						}
-						else if (!(LapTimeManager.LevelNumber != 11))
+						else if (LapTimeManager.LevelNumber == 11)
 						{
 							if (!(transform.position.y <= 3))
 							{
@@ -214,9 +213,9 @@ public class CameraScript : MonoBehaviour
 							targetY = 8;
 						}
 					}
-					else if (!(LapTimeManager.WorldNumber != 9))
+					else if (LapTimeManager.WorldNumber == 9)
 					{
-						if (!(LapTimeManager.LevelNumber != 10))
+						if (LapTimeManager.LevelNumber == 10)
 						{
 							if (!(transform.position.y <= 14))
 							{
@@ -255,9 +254,8 @@ public class CameraScript : MonoBehaviour
 				// The result is smoothed, so the camera approaches a cap gradually rather than
 				// snapping to it.
 				currentY = Mathf.Lerp(currentY, targetY, heightDamping * Time.deltaTime);
-				float newY = currentY;
 				Vector3 yPosition = transform.position;
-				yPosition.y = newY;
+				yPosition.y = currentY;
 				transform.position = yPosition;
 			}
 			else
@@ -269,9 +267,8 @@ public class CameraScript : MonoBehaviour
 					transform.localPosition += UnityEngine.Random.insideUnitSphere * ShakeAmount;
 					// OriginalPos is the position Shake saved; reassigning its z keeps the offset's z
 					// part from moving the camera in depth.
-					float originalZ = OriginalPos.z;
 					Vector3 shakenPosition = transform.localPosition;
-					shakenPosition.z = originalZ;
+					shakenPosition.z = OriginalPos.z;
 					transform.localPosition = shakenPosition;
 					// With ShakeTime 0.3 and DecreaseFactor 0.5 the shake lasts about 0.6 seconds.
 					ShakeTime -= Time.deltaTime * DecreaseFactor;
@@ -313,9 +310,8 @@ public class CameraScript : MonoBehaviour
 	{
 		// Only x is snapped so the camera starts level with the car and does not sweep in from
 		// elsewhere.
-		float carX = car.transform.position.x;
 		Vector3 position = transform.position;
-		position.x = carX;
+		position.x = car.transform.position.x;
 		transform.position = position;
 	}
 

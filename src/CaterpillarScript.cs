@@ -57,8 +57,7 @@ public class CaterpillarScript : BaseCarScript
 		Car.rigidbody2D.centerOfMass = CenterOfMass.transform.localPosition;
 		if (LapTimeManager.WorldNumber == 4)
 		{
-			int num = LapTimeManager.LevelNumber;
-			if (num == 10)
+			if (LapTimeManager.LevelNumber == 10)
 			{
 				Torque = 50;
 				BrakeForce = 0.05f;
@@ -66,22 +65,22 @@ public class CaterpillarScript : BaseCarScript
 		}
 		else if (LapTimeManager.WorldNumber == 6)
 		{
-			int num2 = LapTimeManager.LevelNumber;
-			if (num2 == 8)
+			int levelNumber = LapTimeManager.LevelNumber;
+			if (levelNumber == 8)
 			{
 				Torque = 30;
 				BrakeForce = 0.07f;
 				ArmSpeed = 12;
 				GrabSpeed = 18;
 			}
-			else if (num2 == 11)
+			else if (levelNumber == 11)
 			{
 				Torque = 30;
 				BrakeForce = 0.07f;
 				ArmSpeed = 12;
 				GrabSpeed = 18;
 			}
-			else if (num2 == 12)
+			else if (levelNumber == 12)
 			{
 				Torque = 40;
 				BrakeForce = 0.06f;
@@ -91,15 +90,15 @@ public class CaterpillarScript : BaseCarScript
 		}
 		else if (LapTimeManager.WorldNumber == 7)
 		{
-			int num3 = LapTimeManager.LevelNumber;
-			if (num3 == 1)
+			int levelNumber = LapTimeManager.LevelNumber;
+			if (levelNumber == 1)
 			{
 				Torque = 40;
 				BrakeForce = 0.07f;
 				ArmSpeed = 13;
 				GrabSpeed = 19;
 			}
-			else if (num3 == 10)
+			else if (levelNumber == 10)
 			{
 				Torque = 35;
 				BrakeForce = 0.07f;
@@ -109,8 +108,7 @@ public class CaterpillarScript : BaseCarScript
 		}
 		else if (LapTimeManager.WorldNumber == 9)
 		{
-			int num4 = LapTimeManager.LevelNumber;
-			if (num4 == 9)
+			if (LapTimeManager.LevelNumber == 9)
 			{
 				Torque = 20;
 				BrakeForce = 0.07f;
@@ -134,7 +132,7 @@ public class CaterpillarScript : BaseCarScript
 			{
 				// Positive torque drives toward negative x, so Left is capped at -TopSpeed and
 				// Right at +TopSpeed.
-				if (!(Car.rigidbody2D.velocity.x <= (0f - TopSpeed)))
+				if (!(Car.rigidbody2D.velocity.x <= -TopSpeed))
 				{
 					AddTorqueToWheels(Torque);
 				}
@@ -153,48 +151,48 @@ public class CaterpillarScript : BaseCarScript
 			}
 			if (ArmUp)
 			{
-				float num = -ArmSpeed;
-				JointMotor2D motor = hingeArm.motor;
-				motor.motorSpeed = num;
-				hingeArm.motor = motor;
+				float armSpeed = -ArmSpeed;
+				JointMotor2D armMotor = hingeArm.motor;
+				armMotor.motorSpeed = armSpeed;
+				hingeArm.motor = armMotor;
 			}
 			// If Up and Down are both held, Down wins because it is assigned last. The grab block
 			// below works the same way.
 			if (ArmDown)
 			{
-				float num2 = ArmSpeed;
-				JointMotor2D motor2 = hingeArm.motor;
-				motor2.motorSpeed = num2;
-				hingeArm.motor = motor2;
+				float armSpeed = ArmSpeed;
+				JointMotor2D armMotor = hingeArm.motor;
+				armMotor.motorSpeed = armSpeed;
+				hingeArm.motor = armMotor;
 			}
 			// When neither button is held, the motor speed is set to zero.
 			if (!ArmUp && !ArmDown)
 			{
-				int num3 = 0;
-				JointMotor2D motor3 = hingeArm.motor;
-				motor3.motorSpeed = num3;
-				hingeArm.motor = motor3;
+				int armSpeed = 0;
+				JointMotor2D armMotor = hingeArm.motor;
+				armMotor.motorSpeed = armSpeed;
+				hingeArm.motor = armMotor;
 			}
 			if (GrabUp)
 			{
-				float num4 = -GrabSpeed;
-				JointMotor2D motor4 = hingeGrab.motor;
-				motor4.motorSpeed = num4;
-				hingeGrab.motor = motor4;
+				float grabSpeed = -GrabSpeed;
+				JointMotor2D grabMotor = hingeGrab.motor;
+				grabMotor.motorSpeed = grabSpeed;
+				hingeGrab.motor = grabMotor;
 			}
 			if (GrabDown)
 			{
-				float num5 = GrabSpeed;
-				JointMotor2D motor5 = hingeGrab.motor;
-				motor5.motorSpeed = num5;
-				hingeGrab.motor = motor5;
+				float grabSpeed = GrabSpeed;
+				JointMotor2D grabMotor = hingeGrab.motor;
+				grabMotor.motorSpeed = grabSpeed;
+				hingeGrab.motor = grabMotor;
 			}
 			if (!GrabUp && !GrabDown)
 			{
-				int num6 = 0;
-				JointMotor2D motor6 = hingeGrab.motor;
-				motor6.motorSpeed = num6;
-				hingeGrab.motor = motor6;
+				int grabSpeed = 0;
+				JointMotor2D grabMotor = hingeGrab.motor;
+				grabMotor.motorSpeed = grabSpeed;
+				hingeGrab.motor = grabMotor;
 			}
 		}
 		else if (!InputEnabled)
@@ -203,10 +201,10 @@ public class CaterpillarScript : BaseCarScript
 		}
 		// Gears turn -velocity.x degrees per physics step and are visual only. For example,
 		// velocity.x = 5 turns each gear -5 degrees.
-		Vector3 axis = Vector3.forward * (0f - Car.rigidbody2D.velocity.x);
-		GearUp.transform.Rotate(axis);
-		GearFront.transform.Rotate(axis);
-		GearRear.transform.Rotate(axis);
+		Vector3 gearRotation = Vector3.forward * -Car.rigidbody2D.velocity.x;
+		GearUp.transform.Rotate(gearRotation);
+		GearFront.transform.Rotate(gearRotation);
+		GearRear.transform.Rotate(gearRotation);
 	}
 
 	/// <summary>
@@ -216,13 +214,13 @@ public class CaterpillarScript : BaseCarScript
 	public override void DisableAllMovements()
 	{
 		base.DisableAllMovements();
-		int num = 0;
-		JointMotor2D motor = hingeArm.motor;
-		motor.motorSpeed = num;
-		hingeArm.motor = motor;
-		int num2 = 0;
-		JointMotor2D motor2 = hingeGrab.motor;
-		motor2.motorSpeed = num2;
-		hingeGrab.motor = motor2;
+		int armSpeed = 0;
+		JointMotor2D armMotor = hingeArm.motor;
+		armMotor.motorSpeed = armSpeed;
+		hingeArm.motor = armMotor;
+		int grabSpeed = 0;
+		JointMotor2D grabMotor = hingeGrab.motor;
+		grabMotor.motorSpeed = grabSpeed;
+		hingeGrab.motor = grabMotor;
 	}
 }

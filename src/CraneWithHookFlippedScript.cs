@@ -46,8 +46,7 @@ public class CraneWithHookFlippedScript : BaseCarScript
 		WireDistance = 21;
 		if (LapTimeManager.WorldNumber == 6)
 		{
-			int num = LapTimeManager.LevelNumber;
-			if (num == 12)
+			if (LapTimeManager.LevelNumber == 12)
 			{
 				HorizontalSpeed = 130;
 				HookMovementSpeed = 0.05f;
@@ -68,24 +67,21 @@ public class CraneWithHookFlippedScript : BaseCarScript
 			// because it is assigned last.
 			if (Left)
 			{
-				float num = HorizontalSpeed;
 				JointMotor2D motor = sliderArm3.motor;
-				motor.motorSpeed = num;
+				motor.motorSpeed = HorizontalSpeed;
 				sliderArm3.motor = motor;
 			}
 			if (Right)
 			{
-				float num2 = -HorizontalSpeed;
-				JointMotor2D motor2 = sliderArm3.motor;
-				motor2.motorSpeed = num2;
-				sliderArm3.motor = motor2;
+				JointMotor2D motor = sliderArm3.motor;
+				motor.motorSpeed = -HorizontalSpeed;
+				sliderArm3.motor = motor;
 			}
 			if (!Left && !Right)
 			{
-				int num3 = 0;
-				JointMotor2D motor3 = sliderArm3.motor;
-				motor3.motorSpeed = num3;
-				sliderArm3.motor = motor3;
+				JointMotor2D motor = sliderArm3.motor;
+				motor.motorSpeed = 0;
+				sliderArm3.motor = motor;
 			}
 			if (Up)
 			{
@@ -116,18 +112,17 @@ public class CraneWithHookFlippedScript : BaseCarScript
 	/// </summary>
 	public override void DisableAllMovements()
 	{
-		int num = 0;
 		JointMotor2D motor = sliderArm3.motor;
-		motor.motorSpeed = num;
+		motor.motorSpeed = 0;
 		sliderArm3.motor = motor;
 	}
 
 	public virtual void Update()
 	{
 		// Vector2 drops z, so the wire line is drawn at z = 0.
-		Vector2 vector = WireStartPosition.position;
-		Vector2 v = WireEndPosition.position;
-		LRWire.SetPosition(0, vector);
-		LRWire.SetPosition(1, v);
+		Vector2 wireStart = WireStartPosition.position;
+		Vector2 wireEnd = WireEndPosition.position;
+		LRWire.SetPosition(0, wireStart);
+		LRWire.SetPosition(1, wireEnd);
 	}
 }

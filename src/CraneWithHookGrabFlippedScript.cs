@@ -39,11 +39,11 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 		if (ParentScript.InputEnabled)
 		{
 			// Only the first contact point is used.
-			ContactPoint2D item = collision.contacts[0];
-			Vector2 point = item.point;
+			ContactPoint2D contact = collision.contacts[0];
+			Vector2 point = contact.point;
 			// The point is converted to the item's local space, so the joint keeps that grip point
 			// as the item moves.
-			Vector3 vector = item.collider.transform.InverseTransformPoint(point);
+			Vector3 localPoint = contact.collider.transform.InverseTransformPoint(point);
 			int layer = collision.gameObject.layer;
 			// Grabs only an item-layer body, outside the drop delay, with the button active, when
 			// nothing is held yet.
@@ -51,11 +51,11 @@ public class CraneWithHookGrabFlippedScript : MonoBehaviour
 			{
 				ParentScript.ItemIsGrabbed = true;
 				// The anchor (0, -1.35) is in Grab's local space.
-				HingeJoint2D val = (HingeJoint2D)ParentScript.Grab.gameObject.AddComponent("HingeJoint2D");
-				val.connectedBody = item.collider.gameObject.rigidbody2D;
-				val.connectedAnchor = vector;
-				val.anchor = new Vector2(0f, -1.35f);
-				Item = item.collider.gameObject;
+				HingeJoint2D hingeJoint2D = (HingeJoint2D)ParentScript.Grab.gameObject.AddComponent("HingeJoint2D");
+				hingeJoint2D.connectedBody = contact.collider.gameObject.rigidbody2D;
+				hingeJoint2D.connectedAnchor = localPoint;
+				hingeJoint2D.anchor = new Vector2(0f, -1.35f);
+				Item = contact.collider.gameObject;
 				((BaseItemScript)Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = true;
 				LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = LapTimeManager.TouchManager.TextureGrabClosed;
 				// Saves the touch id so the press that grabbed does not release at once. Releasing

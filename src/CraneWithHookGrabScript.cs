@@ -43,19 +43,19 @@ public class CraneWithHookGrabScript : MonoBehaviour
 		if (this.ParentScript.InputEnabled)
 		{
 			ContactPoint2D contactPoint2D = collision.contacts[0];
-			Vector2 vector2 = contactPoint2D.point;
+			Vector2 point = contactPoint2D.point;
 			// The contact point is stored in the crate's local space, so the hinge holds the crate
 			// at the spot it was touched.
-			Vector3 vector3 = contactPoint2D.collider.transform.InverseTransformPoint(vector2);
-			int num = collision.gameObject.layer;
+			Vector3 localPoint = contactPoint2D.collider.transform.InverseTransformPoint(point);
+			int layer = collision.gameObject.layer;
 			// A grab needs the item layer, no drop in the last 0.5 s, the grab button held, and
 			// nothing already held.
-			if (num == this.LapTimeManager.layerItem && !this.DropIsGoingOnForAMoment && this.LapTimeManager.TouchManager.BtnGrabItemTouched && !this.ParentScript.ItemIsGrabbed)
+			if (layer == this.LapTimeManager.layerItem && !this.DropIsGoingOnForAMoment && this.LapTimeManager.TouchManager.BtnGrabItemTouched && !this.ParentScript.ItemIsGrabbed)
 			{
 				this.ParentScript.ItemIsGrabbed = true;
 				HingeJoint2D hingeJoint2D = (HingeJoint2D) this.ParentScript.Grab.gameObject.AddComponent("HingeJoint2D");
 				hingeJoint2D.connectedBody = contactPoint2D.collider.gameObject.GetComponent<Rigidbody2D>();
-				hingeJoint2D.connectedAnchor = vector3;
+				hingeJoint2D.connectedAnchor = localPoint;
 				// The hook-side pivot sits 1.35 units below the grab's origin.
 				hingeJoint2D.anchor = new Vector2(0, -1.35f);
 				this.Item = contactPoint2D.collider.gameObject;
@@ -76,10 +76,10 @@ public class CraneWithHookGrabScript : MonoBehaviour
 			this.DropIsGoingOnForAMoment = true;
 			UnityEngine.Object.Destroy(this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));
 			// The crate takes the hook's horizontal velocity and keeps its own vertical one.
-			float f1 = this.GetComponent<Rigidbody2D>().velocity.x;
-			Vector2 vector2 = this.Item.GetComponent<Rigidbody2D>().velocity;
-			vector2.x = f1;
-			this.Item.GetComponent<Rigidbody2D>().velocity = vector2;
+			float x = this.GetComponent<Rigidbody2D>().velocity.x;
+			Vector2 velocity = this.Item.GetComponent<Rigidbody2D>().velocity;
+			velocity.x = x;
+			this.Item.GetComponent<Rigidbody2D>().velocity = velocity;
 			((BaseItemScript) this.Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = false;
 			StartCoroutine_Auto(LetTheItemDropForAMoment());
 			this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabOpen;

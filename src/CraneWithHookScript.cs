@@ -55,16 +55,14 @@ public class CraneWithHookScript : BaseCarScript
 		this.WireDistance = 21;
 		if (this.LapTimeManager.WorldNumber == 2)
 		{
-			int num = this.LapTimeManager.LevelNumber;
-			if (num == 12)
+			if (this.LapTimeManager.LevelNumber == 12)
 			{
 				this.WireDistance = 16;
 			}
 		}
 		else if (this.LapTimeManager.WorldNumber == 6)
 		{
-			int num2 = this.LapTimeManager.LevelNumber;
-			if (num2 == 12)
+			if (this.LapTimeManager.LevelNumber == 12)
 			{
 				this.HorizontalSpeed = 130;
 				this.HookMovementSpeed = 0.05f;
@@ -72,8 +70,7 @@ public class CraneWithHookScript : BaseCarScript
 		}
 		else if (this.LapTimeManager.WorldNumber == 7)
 		{
-			int num3 = this.LapTimeManager.LevelNumber;
-			if (num3 == 9)
+			if (this.LapTimeManager.LevelNumber == 9)
 			{
 				this.HorizontalSpeed = 130;
 				this.HookMovementSpeed = 0.03f;

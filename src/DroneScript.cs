@@ -49,8 +49,8 @@ public class DroneScript : BaseCarScript
 		// acc 100.
 		if (this.LapTimeManager.WorldNumber == 7)
 		{
-			int num = this.LapTimeManager.LevelNumber;
-			if (num == 5 || num == 7 || num == 12)
+			int levelNumber = this.LapTimeManager.LevelNumber;
+			if (levelNumber == 5 || levelNumber == 7 || levelNumber == 12)
 			{
 				this.TopSpeed = 4;
 				this.acc = 100;
@@ -58,8 +58,7 @@ public class DroneScript : BaseCarScript
 		}
 		if (this.LapTimeManager.WorldNumber == 8)
 		{
-			int num2 = this.LapTimeManager.LevelNumber;
-			if (num2 == 2)
+			if (this.LapTimeManager.LevelNumber == 2)
 			{
 				this.TopSpeed = 4;
 				this.acc = 100;

@@ -39,10 +39,10 @@ public class DroneWithHookScript : MonoBehaviour
 		if (this.ParentScript.InputEnabled)
 		{
 			ContactPoint2D contactPoint2D = collision.contacts[0];
-			Vector2 vector2 = contactPoint2D.point;
+			Vector2 point = contactPoint2D.point;
 			// The first contact point, in the crate's local space, becomes the hinge's hold point
 			// on the crate.
-			Vector3 vector3 = contactPoint2D.collider.transform.InverseTransformPoint(vector2);
+			Vector3 localPoint = contactPoint2D.collider.transform.InverseTransformPoint(point);
 			// Grabbing needs the item layer, no drop within 0.5 s, the grab button held, and
 			// nothing already held.
 			if (collision.gameObject.layer == this.LapTimeManager.layerItem && !this.DropIsGoingOnForAMoment && this.LapTimeManager.TouchManager.BtnGrabItemTouched && !this.ParentScript.ItemIsGrabbed)
@@ -50,7 +50,7 @@ public class DroneWithHookScript : MonoBehaviour
 				this.ParentScript.ItemIsGrabbed = true;
 				HingeJoint2D hingeJoint2D = (HingeJoint2D) this.ParentScript.Grab.gameObject.AddComponent("HingeJoint2D");
 				hingeJoint2D.connectedBody = contactPoint2D.collider.gameObject.GetComponent<Rigidbody2D>();
-				hingeJoint2D.connectedAnchor = vector3;
+				hingeJoint2D.connectedAnchor = localPoint;
 				// The pivot on the hook sits 0.7 units below its origin, closer than the crane's
 				// 1.35.
 				hingeJoint2D.anchor = new Vector2(0, -0.7f);
@@ -73,10 +73,10 @@ public class DroneWithHookScript : MonoBehaviour
 			UnityEngine.Object.Destroy(this.ParentScript.Grab.gameObject.GetComponent(typeof(HingeJoint2D)));
 			// The crate is given the hook's horizontal velocity, and its vertical velocity is
 			// kept.
-			float f1 = this.GetComponent<Rigidbody2D>().velocity.x;
-			Vector2 vector2 = this.Item.GetComponent<Rigidbody2D>().velocity;
-			vector2.x = f1;
-			this.Item.GetComponent<Rigidbody2D>().velocity = vector2;
+			float x = this.GetComponent<Rigidbody2D>().velocity.x;
+			Vector2 velocity = this.Item.GetComponent<Rigidbody2D>().velocity;
+			velocity.x = x;
+			this.Item.GetComponent<Rigidbody2D>().velocity = velocity;
 			((BaseItemScript) this.Item.GetComponent(typeof(BaseItemScript))).IsGrabbed = false;
 			StartCoroutine_Auto(LetTheItemDropForAMoment());
 			this.LapTimeManager.TouchManager.BtnGrabItemSourceImage.sprite = this.LapTimeManager.TouchManager.TextureGrabOpen;

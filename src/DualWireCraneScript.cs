@@ -110,14 +110,14 @@ public class DualWireCraneScript : MonoBehaviour
 	public virtual void Update()
 	{
 		// Vector2 drops z, so both lines are drawn at z = 0 whatever the transforms' depth.
-		Vector2 vector = WireStartPosition1.position;
-		Vector2 v = WireEndPosition1.position;
-		LRWire1.SetPosition(0, vector);
-		LRWire1.SetPosition(1, v);
-		vector = WireStartPosition2.position;
-		v = WireEndPosition2.position;
-		LRWire2.SetPosition(0, vector);
-		LRWire2.SetPosition(1, v);
+		Vector2 wireStart = WireStartPosition1.position;
+		Vector2 wireEnd = WireEndPosition1.position;
+		LRWire1.SetPosition(0, wireStart);
+		LRWire1.SetPosition(1, wireEnd);
+		wireStart = WireStartPosition2.position;
+		wireEnd = WireEndPosition2.position;
+		LRWire2.SetPosition(0, wireStart);
+		LRWire2.SetPosition(1, wireEnd);
 	}
 
 	/// <summary>

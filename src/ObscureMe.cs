@@ -4,13 +4,13 @@ public class ObscureMe : MonoBehaviour
 {
 	public void Start()
 	{
-		Component[] rend = this.GetComponentsInChildren (typeof (Renderer));
+		Component[] renderers = this.GetComponentsInChildren (typeof (Renderer));
 
-		foreach (Renderer ua in rend)
+		foreach (Renderer rendererComponent in renderers)
 		{
 			// Render queue 2002 draws these just after the default geometry queue of 2000, so they
 			// draw over earlier geometry.
-			ua.material.renderQueue = 2002;
+			rendererComponent.material.renderQueue = 2002;
 		}
 	}
 	
