@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 /// <summary>
 /// Follows Target in LateUpdate, after cars move, smoothing x, y and zoom; while shaking it stops

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Caterpillar with an arm on the left panel and a grab on the right; motor speeds are fields so

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using UnityEngine;
