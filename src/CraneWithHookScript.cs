@@ -17,8 +17,8 @@ public class CraneWithHookScript : BaseCarScript
 	public bool Drop;
 	public GameObject Item;
 	public LineRenderer LRWire;
-	public UnityEngine.Transform WireStartPosition;
-	public UnityEngine.Transform WireEndPosition;
+	public Transform WireStartPosition;
+	public Transform WireEndPosition;
 	public DistanceJoint2D DJ2D;
 	public int WireDistance;
 	public float HookMovementSpeed;

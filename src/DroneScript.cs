@@ -17,8 +17,8 @@ public class DroneScript : BaseCarScript
 	public bool GrabDown;
 	public bool Drop;
 	public LineRenderer LRWire;
-	public UnityEngine.Transform WireStartPosition;
-	public UnityEngine.Transform WireEndPosition;
+	public Transform WireStartPosition;
+	public Transform WireEndPosition;
 	public DistanceJoint2D DJ2D;
 	public int WireDistance;
 	public float HookMovementSpeed;
